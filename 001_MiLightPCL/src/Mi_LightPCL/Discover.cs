@@ -31,7 +31,7 @@ namespace Mi_LightPCL
                 {
                     // Off wifi this only opens the relay connection; bridge states are updated
                     // later by TCPClients.
-                    await Globals.TCPClient.ConnectAsync("relay.bridge-service.example", 38899);
+                    await Globals.TCPClient.ConnectAsync(Globals.RelayHost, 38899);
                 }
             }
             catch (Exception ex) { }
@@ -67,7 +67,7 @@ namespace Mi_LightPCL
             // Ten broadcasts are sent because UDP may drop any single datagram.
             for (int i = 0; i < 10; i++)
             {
-                await receiver.SendToAsync(BridgeCommands.LinkWifi, "255.255.255.255", 48899);
+                await receiver.SendToAsync(BridgeCommands.LinkWifi, Globals.BroadcastAddress, 48899);
             }
             // Replies are collected for two seconds; a bridge that answers later is not seen in
             // this pass.
@@ -102,7 +102,7 @@ namespace Mi_LightPCL
                 await receiver.StartListeningAsync(48899);
                 for (int i = 0; i < 10; i++)
                 {
-                    await receiver.SendToAsync(BridgeCommands.LinkWifi, "255.255.255.255", 48899);
+                    await receiver.SendToAsync(BridgeCommands.LinkWifi, Globals.BroadcastAddress, 48899);
                     
                 }
                 await Task.Delay(2000);
@@ -150,7 +150,7 @@ namespace Mi_LightPCL
             }
             catch (System.Exception ex)
             {
-                await Globals.TCPClient.ConnectAsync("relay.bridge-service.example", 38899);
+                await Globals.TCPClient.ConnectAsync(Globals.RelayHost, 38899);
             }
 
             foreach (Bridge found in Globals.ListOfBridges.BridgesNotConnectedByWifi())

@@ -58,22 +58,22 @@ namespace Mi_LightPCL
                 await client.StartListeningAsync(48899);
                 
                 client.MessageReceived += OnLinkMessageReceived;
-                await client.SendToAsync(BridgeCommands.LinkWifi, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.LinkWifi, Globals.SetupAddress, 48899);
                 // Short pauses give the bridge time to process each command before the next
                 // arrives.
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.EnterAdminMode, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.EnterAdminMode, Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.SetSSID(ssid), "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.SetSSID(ssid), Globals.SetupAddress, 48899);
                 await Task.Delay(100);
                 BridgeCommands.SetPasswordSecure(securityType, Password);
                 if (securityType.Contains("NONE"))
                 {
-                    await client.SendToAsync(BridgeCommands.SetPasswordOpen, "10.10.100.254", 48899);
+                    await client.SendToAsync(BridgeCommands.SetPasswordOpen, Globals.SetupAddress, 48899);
                 }
                 else
                 {
-                    await client.SendToAsync(BridgeCommands.SetPasswordSecure(securityType, Password), "10.10.100.254", 48899);
+                    await client.SendToAsync(BridgeCommands.SetPasswordSecure(securityType, Password), Globals.SetupAddress, 48899);
                 }
                 // A longer wait lets an "+ERR=-4" reply arrive before PasswordValid is checked.
                 await Task.Delay(1000);
@@ -84,11 +84,11 @@ namespace Mi_LightPCL
                     return "Failed";
                 }
                 // Station mode and restart are sent only after the password step was accepted.
-                await client.SendToAsync(BridgeCommands.SetModeSTA, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.SetModeSTA, Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.Restart, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.Restart, Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.QuitAdminMode, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.QuitAdminMode, Globals.SetupAddress, 48899);
                 await Task.Delay(1000);
                 // The handler is removed on every exit path; otherwise later calls would add it
                 // again and it would run several times.
@@ -142,11 +142,11 @@ namespace Mi_LightPCL
                 // The list is cleared first so networks from an earlier scan do not remain.
                 ListOfNetworks.Clear();
                 client.MessageReceived += OnConnectionMessageReceived;
-                await client.SendToAsync(BridgeCommands.LinkWifi, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.LinkWifi, Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.EnterAdminMode, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.EnterAdminMode, Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                await client.SendToAsync(BridgeCommands.ScanWifi, "10.10.100.254", 48899);
+                await client.SendToAsync(BridgeCommands.ScanWifi, Globals.SetupAddress, 48899);
                 await Task.Delay(2000);
                 client.MessageReceived -= OnConnectionMessageReceived;
                 await client.StopListeningAsync();
