@@ -11,6 +11,135 @@ namespace ZenleLin_Controller_Droid {
 	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Xamarin.Android.Build.Tasks", "1.0.0.0")]
 	public partial class Resource {
 		
+		public class Animation {
+			
+			// aapt resource value: 0x7f050000
+			public const int anim_spinner = 2131034112;
+			
+			// aapt resource value: 0x7f050001
+			public const int brightness_seek_bar_animation = 2131034113;
+			
+			// aapt resource value: 0x7f050002
+			public const int button_wheel_animation = 2131034114;
+			
+			// aapt resource value: 0x7f050003
+			public const int button_white_animation = 2131034115;
+			
+			// aapt resource value: 0x7f050004
+			public const int colour_seek_bar_animation = 2131034116;
+			
+			// aapt resource value: 0x7f050005
+			public const int slide_in_animation_bottom = 2131034117;
+			
+			// aapt resource value: 0x7f050006
+			public const int slide_in_animation_top = 2131034118;
+			
+			// aapt resource value: 0x7f050007
+			public const int slide_out_animation_bottom = 2131034119;
+			
+			// aapt resource value: 0x7f050008
+			public const int slide_out_animation_top = 2131034120;
+			
+			// aapt resource value: 0x7f050009
+			public const int transition_fadeoutdown = 2131034121;
+			
+			// aapt resource value: 0x7f05000a
+			public const int transition_fadeoutup = 2131034122;
+			
+			static Animation() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Animation() {
+			}
+		}
+		
+		public class Attribute {
+			
+			// aapt resource value: 0x7f010000
+			public const int ButtonWheel = 2130771968;
+			
+			// aapt resource value: 0x7f010001
+			public const int SeekArcStyle = 2130771969;
+			
+			// aapt resource value: 0x7f010002
+			public const int SleepTimer_style = 2130771970;
+			
+			// aapt resource value: 0x7f010003
+			public const int arcColor = 2130771971;
+			
+			// aapt resource value: 0x7f010004
+			public const int clockwise = 2130771972;
+			
+			// aapt resource value: 0x7f010005
+			public const int enabled = 2130771973;
+			
+			// aapt resource value: 0x7f010006
+			public const int gradientEnabled = 2130771974;
+			
+			// aapt resource value: 0x7f010007
+			public const int max = 2130771975;
+			
+			// aapt resource value: 0x7f010008
+			public const int progress = 2130771976;
+			
+			// aapt resource value: 0x7f010009
+			public const int progressColor = 2130771977;
+			
+			// aapt resource value: 0x7f01000a
+			public const int progressEnabled = 2130771978;
+			
+			// aapt resource value: 0x7f01000b
+			public const int rotation = 2130771979;
+			
+			// aapt resource value: 0x7f01000c
+			public const int roundedEdges = 2130771980;
+			
+			// aapt resource value: 0x7f01000d
+			public const int startAngle = 2130771981;
+			
+			// aapt resource value: 0x7f01000e
+			public const int sweepAngle = 2130771982;
+			
+			// aapt resource value: 0x7f01000f
+			public const int touchInside = 2130771983;
+			
+			static Attribute() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Attribute() {
+			}
+		}
+		
+		public class Color {
+			
+			// aapt resource value: 0x7f080000
+			public const int GreenColor = 2131230720;
+			
+			// aapt resource value: 0x7f080001
+			public const int RedColor = 2131230721;
+			
+			// aapt resource value: 0x7f080002
+			public const int arc_ProgressGray = 2131230722;
+			
+			// aapt resource value: 0x7f080003
+			public const int arc_bgGray = 2131230723;
+			
+			// aapt resource value: 0x7f080004
+			public const int colorAccent = 2131230724;
+			
+			// aapt resource value: 0x7f080005
+			public const int colorPrimary = 2131230725;
+			
+			static Color() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Color() {
+			}
+		}
+		
 		public class Drawable {
 			
 			// aapt resource value: 0x7f020000
@@ -199,6 +328,18 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f02003d
 			public const int abc_textfield_search_material = 2130837565;
 			
+			// aapt resource value: 0x7f0200c4
+			public const int bell_icon = 2130837700;
+			
+			// aapt resource value: 0x7f0200c5
+			public const int black_network_2 = 2130837701;
+			
+			// aapt resource value: 0x7f0200c6
+			public const int black_network_3 = 2130837702;
+			
+			// aapt resource value: 0x7f0200c7
+			public const int black_network_4 = 2130837703;
+			
 			// aapt resource value: 0x7f02003e
 			public const int Button_Alarm_Disabled = 2130837566;
 			
@@ -385,6 +526,15 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f02007b
 			public const int Icon_Bridge = 2130837627;
 			
+			// aapt resource value: 0x7f0200c8
+			public const int icon_connected_green = 2130837704;
+			
+			// aapt resource value: 0x7f0200c9
+			public const int icon_connected_red = 2130837705;
+			
+			// aapt resource value: 0x7f0200ca
+			public const int icon_connected_yellow = 2130837706;
+			
 			// aapt resource value: 0x7f02007c
 			public const int Icon_DropDown = 2130837628;
 			
@@ -400,6 +550,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f020080
 			public const int Icon_Minus = 2130837632;
 			
+			// aapt resource value: 0x7f0200cb
+			public const int icon_minus = 2130837707;
+			
 			// aapt resource value: 0x7f020081
 			public const int Icon_Mobile = 2130837633;
 			
@@ -409,8 +562,17 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f020083
 			public const int Icon_Night = 2130837635;
 			
+			// aapt resource value: 0x7f0200cc
+			public const int icon_night = 2130837708;
+			
+			// aapt resource value: 0x7f0200cd
+			public const int icon_nopic = 2130837709;
+			
 			// aapt resource value: 0x7f020084
 			public const int Icon_Off = 2130837636;
+			
+			// aapt resource value: 0x7f0200ce
+			public const int icon_off = 2130837710;
 			
 			// aapt resource value: 0x7f020085
 			public const int Icon_Offline = 2130837637;
@@ -418,8 +580,17 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f020086
 			public const int Icon_On = 2130837638;
 			
+			// aapt resource value: 0x7f0200cf
+			public const int icon_on = 2130837711;
+			
 			// aapt resource value: 0x7f020087
 			public const int Icon_Plus = 2130837639;
+			
+			// aapt resource value: 0x7f0200d0
+			public const int icon_plus = 2130837712;
+			
+			// aapt resource value: 0x7f0200d1
+			public const int icon_transition = 2130837713;
 			
 			// aapt resource value: 0x7f020088
 			public const int Icon_Wifi_Max = 2130837640;
@@ -469,6 +640,18 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0200c0
 			public const int notification_template_icon_bg = 2130837696;
 			
+			// aapt resource value: 0x7f0200d2
+			public const int orange_lock = 2130837714;
+			
+			// aapt resource value: 0x7f0200d3
+			public const int orange_lock_open = 2130837715;
+			
+			// aapt resource value: 0x7f0200c1
+			public const int RoundButtonBack = 2130837697;
+			
+			// aapt resource value: 0x7f0200c2
+			public const int RoundButtonBackBlur = 2130837698;
+			
 			// aapt resource value: 0x7f020097
 			public const int Scrubber_Disabled = 2130837655;
 			
@@ -480,6 +663,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f02009a
 			public const int Scrubber_Pressed = 2130837658;
+			
+			// aapt resource value: 0x7f0200d4
+			public const int seekarc_thumb = 2130837716;
 			
 			// aapt resource value: 0x7f02009b
 			public const int Selector_Button_Delete = 2130837659;
@@ -556,6 +742,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0200b3
 			public const int Shape_Layout = 2130837683;
 			
+			// aapt resource value: 0x7f0200c3
+			public const int Slider_Drawable = 2130837699;
+			
 			// aapt resource value: 0x7f0200b4
 			public const int Splash_Portrait = 2130837684;
 			
@@ -592,6 +781,12 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0200bf
 			public const int WidgetPreview = 2130837695;
 			
+			// aapt resource value: 0x7f0200d5
+			public const int zone_borders = 2130837717;
+			
+			// aapt resource value: 0x7f0200d6
+			public const int zone_borders_selected = 2130837718;
+			
 			static Drawable() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -602,6 +797,9 @@ namespace ZenleLin_Controller_Droid {
 		
 		public class Id {
 			
+			// aapt resource value: 0x7f0d0115
+			public const int ActivityControllerTitle = 2131558677;
+			
 			// aapt resource value: 0x7f0d008d
 			public const int AddAlarmButton = 2131558541;
 			
@@ -610,6 +808,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d00ca
 			public const int AlarmDays = 2131558602;
+			
+			// aapt resource value: 0x7f0d0116
+			public const int AlarmList = 2131558678;
 			
 			// aapt resource value: 0x7f0d007a
 			public const int AlarmListView = 2131558522;
@@ -622,6 +823,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d0065
 			public const int AlarmStatusTextView = 2131558501;
+			
+			// aapt resource value: 0x7f0d0117
+			public const int AlarmTab = 2131558679;
 			
 			// aapt resource value: 0x7f0d0071
 			public const int AlarmTabButton = 2131558513;
@@ -638,11 +842,74 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d0087
 			public const int BlueFlashModeButton = 2131558535;
 			
+			// aapt resource value: 0x7f0d0118
+			public const int BridgeEditor_DeleteButton = 2131558680;
+			
+			// aapt resource value: 0x7f0d0119
+			public const int BridgeEditor_Description = 2131558681;
+			
+			// aapt resource value: 0x7f0d011a
+			public const int BridgeEditor_Name = 2131558682;
+			
+			// aapt resource value: 0x7f0d011b
+			public const int BridgeEditor_SaveButton = 2131558683;
+			
+			// aapt resource value: 0x7f0d011c
+			public const int BridgeEditor_Zone1 = 2131558684;
+			
+			// aapt resource value: 0x7f0d011d
+			public const int BridgeEditor_Zone2 = 2131558685;
+			
+			// aapt resource value: 0x7f0d011e
+			public const int BridgeEditor_Zone3 = 2131558686;
+			
+			// aapt resource value: 0x7f0d011f
+			public const int BridgeEditor_Zone4 = 2131558687;
+			
+			// aapt resource value: 0x7f0d0120
+			public const int BridgeList_ChildView_Item = 2131558688;
+			
+			// aapt resource value: 0x7f0d0121
+			public const int BridgeList_Child_Description = 2131558689;
+			
+			// aapt resource value: 0x7f0d0122
+			public const int BridgeList_Child_Icon = 2131558690;
+			
+			// aapt resource value: 0x7f0d0123
+			public const int BridgeList_Child_Name = 2131558691;
+			
+			// aapt resource value: 0x7f0d0124
+			public const int BridgeList_Child_Status = 2131558692;
+			
+			// aapt resource value: 0x7f0d0125
+			public const int BridgeList_SettingButton = 2131558693;
+			
+			// aapt resource value: 0x7f0d0126
+			public const int BridgeList_TextBox_GroupName = 2131558694;
+			
 			// aapt resource value: 0x7f0d0077
 			public const int BrightnessSeekBar = 2131558519;
 			
+			// aapt resource value: 0x7f0d0127
+			public const int ButtonAlarm = 2131558695;
+			
+			// aapt resource value: 0x7f0d0128
+			public const int ButtonMode = 2131558696;
+			
+			// aapt resource value: 0x7f0d0129
+			public const int ButtonRemote = 2131558697;
+			
 			// aapt resource value: 0x7f0d0075
 			public const int ButtonWheel = 2131558517;
+			
+			// aapt resource value: 0x7f0d012a
+			public const int Button_LightsOff_Alarm = 2131558698;
+			
+			// aapt resource value: 0x7f0d012b
+			public const int Button_ListCancel = 2131558699;
+			
+			// aapt resource value: 0x7f0d012c
+			public const int Button_WidgetCancel = 2131558700;
 			
 			// aapt resource value: 0x7f0d00c7
 			public const int CancelButton = 2131558599;
@@ -692,6 +959,21 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d00cd
 			public const int DeleteButton = 2131558605;
 			
+			// aapt resource value: 0x7f0d012d
+			public const int DialogSetting_Delete_Button = 2131558701;
+			
+			// aapt resource value: 0x7f0d012e
+			public const int DialogSetting_Edit_Button = 2131558702;
+			
+			// aapt resource value: 0x7f0d012f
+			public const int DialogSetting_TextMain = 2131558703;
+			
+			// aapt resource value: 0x7f0d0130
+			public const int DialogSetting_TextSecondary = 2131558704;
+			
+			// aapt resource value: 0x7f0d0131
+			public const int DialogSetting_Title = 2131558705;
+			
 			// aapt resource value: 0x7f0d007f
 			public const int DiscoModeButton = 2131558527;
 			
@@ -701,6 +983,15 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d00cc
 			public const int EditButton = 2131558604;
 			
+			// aapt resource value: 0x7f0d0132
+			public const int Editor_PhotoView = 2131558706;
+			
+			// aapt resource value: 0x7f0d0133
+			public const int Editor_Photo_Camera = 2131558707;
+			
+			// aapt resource value: 0x7f0d0134
+			public const int Editor_Photo_Choose = 2131558708;
+			
 			// aapt resource value: 0x7f0d00a7
 			public const int FridayButton = 2131558567;
 			
@@ -709,6 +1000,15 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d00d2
 			public const int Image = 2131558610;
+			
+			// aapt resource value: 0x7f0d0135
+			public const int ImageView_Delete = 2131558709;
+			
+			// aapt resource value: 0x7f0d0136
+			public const int ImageView_Edit = 2131558710;
+			
+			// aapt resource value: 0x7f0d0137
+			public const int ImageView_Enabled = 2131558711;
 			
 			// aapt resource value: 0x7f0d0068
 			public const int LightsOffButton = 2131558504;
@@ -721,6 +1021,15 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d00b9
 			public const int ListSelectorTitle = 2131558585;
+			
+			// aapt resource value: 0x7f0d0138
+			public const int ListViewWifi = 2131558712;
+			
+			// aapt resource value: 0x7f0d0139
+			public const int ListView_ListItems = 2131558713;
+			
+			// aapt resource value: 0x7f0d013a
+			public const int ListView_WidgetConfigurations = 2131558714;
 			
 			// aapt resource value: 0x7f0d00bc
 			public const int LoadingSymbol = 2131558588;
@@ -745,6 +1054,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d00ab
 			public const int ModeSelector = 2131558571;
+			
+			// aapt resource value: 0x7f0d013b
+			public const int ModeTab = 2131558715;
 			
 			// aapt resource value: 0x7f0d0072
 			public const int ModeTabButton = 2131558514;
@@ -776,6 +1088,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d0073
 			public const int RemotePage = 2131558515;
 			
+			// aapt resource value: 0x7f0d013c
+			public const int RemoteTab = 2131558716;
+			
 			// aapt resource value: 0x7f0d0070
 			public const int RemoteTabButton = 2131558512;
 			
@@ -805,6 +1120,15 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d00c8
 			public const int TextLayout = 2131558600;
+			
+			// aapt resource value: 0x7f0d013d
+			public const int TextViewDays = 2131558717;
+			
+			// aapt resource value: 0x7f0d013e
+			public const int TextViewTime = 2131558718;
+			
+			// aapt resource value: 0x7f0d013f
+			public const int Text_Title = 2131558719;
 			
 			// aapt resource value: 0x7f0d00a6
 			public const int ThursdayButton = 2131558566;
@@ -998,8 +1322,62 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d009a
 			public const int bridgelist = 2131558554;
 			
+			// aapt resource value: 0x7f0d0140
+			public const int btnCancel = 2131558720;
+			
+			// aapt resource value: 0x7f0d0141
+			public const int btnOk = 2131558721;
+			
+			// aapt resource value: 0x7f0d0142
+			public const int button2 = 2131558722;
+			
+			// aapt resource value: 0x7f0d0143
+			public const int buttonAccept = 2131558723;
+			
+			// aapt resource value: 0x7f0d0144
+			public const int buttonCancel = 2131558724;
+			
+			// aapt resource value: 0x7f0d0145
+			public const int buttonFriday = 2131558725;
+			
+			// aapt resource value: 0x7f0d0146
+			public const int buttonMonday = 2131558726;
+			
 			// aapt resource value: 0x7f0d004b
 			public const int buttonPanel = 2131558475;
+			
+			// aapt resource value: 0x7f0d0147
+			public const int buttonSaturday = 2131558727;
+			
+			// aapt resource value: 0x7f0d0148
+			public const int buttonSunday = 2131558728;
+			
+			// aapt resource value: 0x7f0d0149
+			public const int buttonThursday = 2131558729;
+			
+			// aapt resource value: 0x7f0d014a
+			public const int buttonTuesday = 2131558730;
+			
+			// aapt resource value: 0x7f0d014b
+			public const int buttonWednesday = 2131558731;
+			
+			// aapt resource value: 0x7f0d014c
+			public const int buttonWheel = 2131558732;
+			
+			// aapt resource value: 0x7f0d014d
+			public const int buttonZoneFour = 2131558733;
+			
+			// aapt resource value: 0x7f0d014e
+			public const int buttonZoneOne = 2131558734;
+			
+			// aapt resource value: 0x7f0d014f
+			public const int buttonZoneThree = 2131558735;
+			
+			// aapt resource value: 0x7f0d0150
+			public const int buttonZoneTwo = 2131558736;
+			
+			// aapt resource value: 0x7f0d0151
+			public const int button_addcontroller = 2131558737;
 			
 			// aapt resource value: 0x7f0d00e2
 			public const int buttons = 2131558626;
@@ -1027,6 +1405,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d0032
 			public const int clip_vertical = 2131558450;
+			
+			// aapt resource value: 0x7f0d0152
+			public const int clockOnAlarm = 2131558738;
 			
 			// aapt resource value: 0x7f0d001d
 			public const int collapseActionView = 2131558429;
@@ -1169,8 +1550,29 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d003d
 			public const int image = 2131558461;
 			
+			// aapt resource value: 0x7f0d0153
+			public const int imageButtonRefresh = 2131558739;
+			
+			// aapt resource value: 0x7f0d0154
+			public const int imageView1 = 2131558740;
+			
+			// aapt resource value: 0x7f0d0155
+			public const int imageViewSignalStrength_1 = 2131558741;
+			
+			// aapt resource value: 0x7f0d0156
+			public const int imageViewWifiProtect_1 = 2131558742;
+			
 			// aapt resource value: 0x7f0d00f0
 			public const int info = 2131558640;
+			
+			// aapt resource value: 0x7f0d0157
+			public const int layoutConfigure = 2131558743;
+			
+			// aapt resource value: 0x7f0d0158
+			public const int layoutRefresh = 2131558744;
+			
+			// aapt resource value: 0x7f0d0159
+			public const int layoutStore = 2131558745;
 			
 			// aapt resource value: 0x7f0d002d
 			public const int left = 2131558445;
@@ -1202,6 +1604,12 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d003f
 			public const int list_item = 2131558463;
 			
+			// aapt resource value: 0x7f0d015a
+			public const int listview_bridges = 2131558746;
+			
+			// aapt resource value: 0x7f0d015b
+			public const int mainBackground = 2131558747;
+			
 			// aapt resource value: 0x7f0d00e8
 			public const int media_actions = 2131558632;
 			
@@ -1225,6 +1633,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d0014
 			public const int multiply = 2131558420;
+			
+			// aapt resource value: 0x7f0d015c
+			public const int musicSelectSpinner = 2131558748;
 			
 			// aapt resource value: 0x7f0d001f
 			public const int never = 2131558431;
@@ -1256,8 +1667,35 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d0006
 			public const int progress_horizontal = 2131558406;
 			
+			// aapt resource value: 0x7f0d015d
+			public const int pulseBlueButton = 2131558749;
+			
+			// aapt resource value: 0x7f0d015e
+			public const int pulseCyanButton = 2131558750;
+			
+			// aapt resource value: 0x7f0d015f
+			public const int pulseGreenButton = 2131558751;
+			
+			// aapt resource value: 0x7f0d0160
+			public const int pulsePinkButton = 2131558752;
+			
+			// aapt resource value: 0x7f0d0161
+			public const int pulsePurpleButton = 2131558753;
+			
+			// aapt resource value: 0x7f0d0162
+			public const int pulseRedButton = 2131558754;
+			
+			// aapt resource value: 0x7f0d0163
+			public const int pulseYellowButton = 2131558755;
+			
 			// aapt resource value: 0x7f0d004f
 			public const int radio = 2131558479;
+			
+			// aapt resource value: 0x7f0d0164
+			public const int rainbowFadeButton = 2131558756;
+			
+			// aapt resource value: 0x7f0d0165
+			public const int rainbowWheelButton = 2131558757;
 			
 			// aapt resource value: 0x7f0d002e
 			public const int right = 2131558446;
@@ -1334,6 +1772,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d009d
 			public const int snackbar_text = 2131558557;
 
+			// aapt resource value: 0x7f0d0166
+			public const int spinnerModes = 2131558758;
+			
 			// aapt resource value: 0x7f0d009c
 			public const int splashscreen = 2131558556;
 
@@ -1348,6 +1789,9 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f0d0018
 			public const int src_over = 2131558424;
+			
+			// aapt resource value: 0x7f0d0167
+			public const int ssid = 2131558759;
 			
 			// aapt resource value: 0x7f0d002f
 			public const int start = 2131558447;
@@ -1385,6 +1829,36 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d0069
 			public const int textView1 = 2131558505;
 			
+			// aapt resource value: 0x7f0d0168
+			public const int textView3 = 2131558760;
+			
+			// aapt resource value: 0x7f0d0169
+			public const int textViewDialogAlarmTitle = 2131558761;
+			
+			// aapt resource value: 0x7f0d016a
+			public const int textViewDialogConfirmationMessage = 2131558762;
+			
+			// aapt resource value: 0x7f0d016b
+			public const int textViewDialogConfirmationTitle = 2131558763;
+			
+			// aapt resource value: 0x7f0d016c
+			public const int textViewInstructions = 2131558764;
+			
+			// aapt resource value: 0x7f0d016d
+			public const int textViewModeItemTitle = 2131558765;
+			
+			// aapt resource value: 0x7f0d016e
+			public const int textViewSongItemArtist = 2131558766;
+			
+			// aapt resource value: 0x7f0d016f
+			public const int textViewSongItemTitle = 2131558767;
+			
+			// aapt resource value: 0x7f0d0170
+			public const int textViewWifi_0 = 2131558768;
+			
+			// aapt resource value: 0x7f0d0171
+			public const int textViewWifi_1 = 2131558769;
+			
 			// aapt resource value: 0x7f0d00eb
 			public const int time = 2131558635;
 			
@@ -1412,6 +1886,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d00d0
 			public const int txtName = 2131558608;
 			
+			// aapt resource value: 0x7f0d0172
+			public const int txtPassword = 2131558770;
+			
 			// aapt resource value: 0x7f0d0008
 			public const int up = 2131558408;
 			
@@ -1421,11 +1898,101 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f0d0009
 			public const int view_offset_helper = 2131558409;
 			
+			// aapt resource value: 0x7f0d0173
+			public const int wdiget_configuration_ZoneAll = 2131558771;
+			
+			// aapt resource value: 0x7f0d0174
+			public const int wdiget_configuration_ZoneFour = 2131558772;
+			
+			// aapt resource value: 0x7f0d0175
+			public const int wdiget_configuration_ZoneOne = 2131558773;
+			
+			// aapt resource value: 0x7f0d0176
+			public const int wdiget_configuration_ZoneThree = 2131558774;
+			
+			// aapt resource value: 0x7f0d0177
+			public const int wdiget_configuration_ZoneTwo = 2131558775;
+			
+			// aapt resource value: 0x7f0d0178
+			public const int wdiget_configuration_device_name = 2131558776;
+			
+			// aapt resource value: 0x7f0d0179
+			public const int wdiget_configuration_open = 2131558777;
+			
+			// aapt resource value: 0x7f0d017a
+			public const int whiteButton = 2131558778;
+			
 			// aapt resource value: 0x7f0d00fa
 			public const int widgetBridgeName = 2131558650;
 			
 			// aapt resource value: 0x7f0d00f8
 			public const int widgetMainLayout = 2131558648;
+			
+			// aapt resource value: 0x7f0d017b
+			public const int widget_Blue = 2131558779;
+			
+			// aapt resource value: 0x7f0d017c
+			public const int widget_Green = 2131558780;
+			
+			// aapt resource value: 0x7f0d017d
+			public const int widget_HighBrightness = 2131558781;
+			
+			// aapt resource value: 0x7f0d017e
+			public const int widget_LightBlue = 2131558782;
+			
+			// aapt resource value: 0x7f0d017f
+			public const int widget_LilacBlue = 2131558783;
+			
+			// aapt resource value: 0x7f0d0180
+			public const int widget_Lime = 2131558784;
+			
+			// aapt resource value: 0x7f0d0181
+			public const int widget_LowBrightness = 2131558785;
+			
+			// aapt resource value: 0x7f0d0182
+			public const int widget_MaxBrightness = 2131558786;
+			
+			// aapt resource value: 0x7f0d0183
+			public const int widget_MidBrightness = 2131558787;
+			
+			// aapt resource value: 0x7f0d0184
+			public const int widget_MinBrightness = 2131558788;
+			
+			// aapt resource value: 0x7f0d0185
+			public const int widget_Mood_Controller = 2131558789;
+			
+			// aapt resource value: 0x7f0d0186
+			public const int widget_Night_Mode = 2131558790;
+			
+			// aapt resource value: 0x7f0d0187
+			public const int widget_Orange = 2131558791;
+			
+			// aapt resource value: 0x7f0d0188
+			public const int widget_Pink = 2131558792;
+			
+			// aapt resource value: 0x7f0d0189
+			public const int widget_Power_Off = 2131558793;
+			
+			// aapt resource value: 0x7f0d018a
+			public const int widget_Power_On = 2131558794;
+			
+			// aapt resource value: 0x7f0d018b
+			public const int widget_Purple = 2131558795;
+			
+			// aapt resource value: 0x7f0d018c
+			public const int widget_Red = 2131558796;
+			
+			// aapt resource value: 0x7f0d018d
+			public const int widget_White_Mode = 2131558797;
+			
+			// aapt resource value: 0x7f0d018e
+			public const int widget_Yellow = 2131558798;
+			
+			// aapt resource value: 0x7f0d018f
+			public const int widget_layout = 2131558799;
+			
+			// aapt resource value: 0x7f0d0190
+			public const int widget_wdiget = 2131558800;
 			
 			// aapt resource value: 0x7f0d0020
 			public const int withText = 2131558432;
@@ -1549,6 +2116,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f040019
 			public const int Activity_Configuration = 2130968601;
 			
+			// aapt resource value: 0x7f040064
+			public const int activity_configuration = 2130968676;
+			
 			// aapt resource value: 0x7f04001a
 			public const int Activity_Controller = 2130968602;
 			
@@ -1560,6 +2130,12 @@ namespace ZenleLin_Controller_Droid {
 			
 			// aapt resource value: 0x7f04001d
 			public const int Activity_SplashScreen = 2130968605;
+			
+			// aapt resource value: 0x7f040059
+			public const int BridgeList_Children = 2130968665;
+			
+			// aapt resource value: 0x7f04005a
+			public const int BridgeList_GroupView = 2130968666;
 			
 			// aapt resource value: 0x7f04001e
 			public const int design_layout_snackbar = 2130968606;
@@ -1609,8 +2185,23 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f04002d
 			public const int Dialog_NewController = 2130968621;
 			
+			// aapt resource value: 0x7f040065
+			public const int dialogbox_setting = 2130968677;
+			
+			// aapt resource value: 0x7f04005b
+			public const int Layout_AlarmDialog = 2130968667;
+			
+			// aapt resource value: 0x7f04005c
+			public const int Layout_Droid_Main = 2130968668;
+			
+			// aapt resource value: 0x7f04005d
+			public const int Layout_Editor = 2130968669;
+			
 			// aapt resource value: 0x7f04002e
 			public const int ListView_Alarms = 2130968622;
+			
+			// aapt resource value: 0x7f04005e
+			public const int Listview_Alarms = 2130968670;
 			
 			// aapt resource value: 0x7f04002f
 			public const int ListView_BridgeList_Header = 2130968623;
@@ -1618,11 +2209,23 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f040030
 			public const int ListView_BridgeList_Row = 2130968624;
 			
+			// aapt resource value: 0x7f04005f
+			public const int Listview_ModeItem = 2130968671;
+			
+			// aapt resource value: 0x7f040060
+			public const int Listview_ModeItem_Expanded = 2130968672;
+			
 			// aapt resource value: 0x7f040031
 			public const int ListView_Networks = 2130968625;
 			
 			// aapt resource value: 0x7f040032
 			public const int ListView_Simple = 2130968626;
+			
+			// aapt resource value: 0x7f040061
+			public const int Listview_SongItem = 2130968673;
+			
+			// aapt resource value: 0x7f040062
+			public const int Listview_SongItem_Expanded = 2130968674;
 			
 			// aapt resource value: 0x7f040033
 			public const int mr_media_route_chooser_dialog = 2130968627;
@@ -1684,6 +2287,9 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f040046
 			public const int Widget_Configuration = 2130968646;
 			
+			// aapt resource value: 0x7f040066
+			public const int widget_configuration = 2130968678;
+			
 			// aapt resource value: 0x7f040047
 			public const int Widget_Controller_1_1 = 2130968647;
 			
@@ -1732,11 +2338,72 @@ namespace ZenleLin_Controller_Droid {
 			// aapt resource value: 0x7f040056
 			public const int Widget_Controller_4_4 = 2130968662;
 			
+			// aapt resource value: 0x7f040067
+			public const int widget_fourbyfour = 2130968679;
+			
+			// aapt resource value: 0x7f040068
+			public const int widget_fourbyone = 2130968680;
+			
+			// aapt resource value: 0x7f040069
+			public const int widget_fourbythree = 2130968681;
+			
+			// aapt resource value: 0x7f04006a
+			public const int widget_fourbytwo = 2130968682;
+			
 			// aapt resource value: 0x7f040057
 			public const int Widget_Invalid = 2130968663;
 			
+			// aapt resource value: 0x7f04006b
+			public const int widget_mini = 2130968683;
+			
+			// aapt resource value: 0x7f040063
+			public const int Widget_no_drag_area = 2130968675;
+			
+			// aapt resource value: 0x7f04006c
+			public const int widget_onebyfour = 2130968684;
+			
+			// aapt resource value: 0x7f04006d
+			public const int widget_onebythree = 2130968685;
+			
+			// aapt resource value: 0x7f04006e
+			public const int widget_onebytwo = 2130968686;
+			
+			// aapt resource value: 0x7f04006f
+			public const int widget_threebyfour = 2130968687;
+			
+			// aapt resource value: 0x7f040070
+			public const int widget_threebyone = 2130968688;
+			
+			// aapt resource value: 0x7f040071
+			public const int widget_threebythree = 2130968689;
+			
+			// aapt resource value: 0x7f040072
+			public const int widget_threebytwo = 2130968690;
+			
+			// aapt resource value: 0x7f040073
+			public const int widget_twobyfour = 2130968691;
+			
+			// aapt resource value: 0x7f040074
+			public const int widget_twobyone = 2130968692;
+			
+			// aapt resource value: 0x7f040075
+			public const int widget_twobythree = 2130968693;
+			
+			// aapt resource value: 0x7f040076
+			public const int widget_twobytwo = 2130968694;
+			
 			// aapt resource value: 0x7f040058
 			public const int Widget_Unconfigured = 2130968664;
+			
+			// aapt resource value: 0x7f040077
+			public const int wifi_item_0 = 2130968695;
+			
+			// aapt resource value: 0x7f040078
+			public const int wifi_item_1 = 2130968696;
+			
+			// aapt resource value: 0x7f040079
+			public const int wificonfirmation = 2130968697;
+			
 			static Layout() {
 				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
 			}
@@ -1861,6 +2528,70 @@ namespace ZenleLin_Controller_Droid {
 			}
 			
 			private String() {
+			}
+		}
+		
+		public class Styleable {
+			
+			public static int[] SeekArc = new int[] {
+					2130771971,
+					2130771972,
+					2130771973,
+					2130771974,
+					2130771975,
+					2130771976,
+					2130771977,
+					2130771978,
+					2130771979,
+					2130771980,
+					2130771981,
+					2130771982,
+					2130771983};
+			
+			// aapt resource value: 0
+			public const int SeekArc_arcColor = 0;
+			
+			// aapt resource value: 1
+			public const int SeekArc_clockwise = 1;
+			
+			// aapt resource value: 2
+			public const int SeekArc_enabled = 2;
+			
+			// aapt resource value: 3
+			public const int SeekArc_gradientEnabled = 3;
+			
+			// aapt resource value: 4
+			public const int SeekArc_max = 4;
+			
+			// aapt resource value: 5
+			public const int SeekArc_progress = 5;
+			
+			// aapt resource value: 6
+			public const int SeekArc_progressColor = 6;
+			
+			// aapt resource value: 7
+			public const int SeekArc_progressEnabled = 7;
+			
+			// aapt resource value: 8
+			public const int SeekArc_rotation = 8;
+			
+			// aapt resource value: 9
+			public const int SeekArc_roundedEdges = 9;
+			
+			// aapt resource value: 10
+			public const int SeekArc_startAngle = 10;
+			
+			// aapt resource value: 11
+			public const int SeekArc_sweepAngle = 11;
+			
+			// aapt resource value: 12
+			public const int SeekArc_touchInside = 12;
+			
+			static Styleable() {
+				global::Android.Runtime.ResourceIdManager.UpdateIdValues();
+			}
+			
+			private Styleable() {
 			}
 		}
 	}
