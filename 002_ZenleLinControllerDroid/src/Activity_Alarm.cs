@@ -96,7 +96,7 @@ namespace ZenleLin_Controller_Droid
 			// switch the lights back on.
 			runUpdateBridges = false;
 			CheckConnections = false;
-			BridgeSelected.PowerOff(ZoneID.AllZones);
+			BridgeSelected.PowerOff(ZoneID.All);
 		}
 
 		void AlarmOffButton_Click(object sender, EventArgs e)
@@ -226,7 +226,7 @@ namespace ZenleLin_Controller_Droid
 				// While the bridge isn't connected we will wait
 				// this is in case of the owner's controller isn't online and
 				// the alarm is going off trying to connect to it last known IP
-				while (BridgeSelected.Connected == Bridge.ConnectedState.Disconnected && (CheckConnections))
+				while (BridgeSelected.Connected == Bridge.ConnectedState.offline && (CheckConnections))
 				{
 					Thread.Sleep(1000);
 				}

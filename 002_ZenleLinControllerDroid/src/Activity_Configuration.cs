@@ -266,7 +266,7 @@ namespace ZenleLin_Controller_Droid
 
                 checkWifiConnections = true;
 
-                Globals_Android.DisplayToast(this, "Searching For Controllers",1);
+                Globals_Android.DisplayToast(this, "Searching For Controllers", ToastLength.Long);
 
                 ThreadPool.QueueUserWorkItem(CheckWifi =>
                 {
@@ -331,7 +331,7 @@ namespace ZenleLin_Controller_Droid
 
                 RunOnUiThread(() =>
                 {
-                    Globals_Android.DisplayToast(this, "Controller Successfully Configured", 1);
+                    Globals_Android.DisplayToast(this, "Controller Successfully Configured", ToastLength.Long);
                 });
 
                 // bridgeSsid keeps its quotes for network matching; they are stripped before the

@@ -10,12 +10,9 @@ using Android.App;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
-using Android.Hardware;
 using Android.Views;
 using Android.Views.Animations;
 using Android.Widget;
-using Java.Net;
-using Java.IO;
 using Android.Provider;
 using Java.Util;
 using Android.Graphics;
@@ -33,7 +30,7 @@ namespace ZenleLin_Controller_Droid
         ScreenOrientation = ScreenOrientation.Portrait)]
 
 
-    public class Activity_Controller : Activity, View_CurvedSeekbar.OnCurvedSeekBarChangeListener, View_ButtonWheel.OnButtonWheelChangeListener
+    public class Activity_Controller : Android.App.Activity, View_CurvedSeekbar.OnCurvedSeekBarChangeListener, View_ButtonWheel.OnButtonWheelChangeListener
     {
         public View_CurvedSeekbar BrightnessSeekBar { get; private set; }
         public View_CurvedSeekbar ColourSeekBar { get; private set; }
@@ -110,13 +107,13 @@ namespace ZenleLin_Controller_Droid
             ZoneButtonAll = FindViewById<Button>(Resource.Id.ZoneButtonAll);
             ZoneButtonAll.Click += (o, e) => { ChangeSelectedIndex(ZoneID.All); };
             ZoneButton1 = FindViewById<Button>(Resource.Id.ZoneButton1);
-            ZoneButton1.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Zone1); };
+            ZoneButton1.Click += (o, e) => { ChangeSelectedIndex(ZoneID.One); };
             ZoneButton2 = FindViewById<Button>(Resource.Id.ZoneButton2);
-            ZoneButton2.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Zone2); };
+            ZoneButton2.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Two); };
             ZoneButton3 = FindViewById<Button>(Resource.Id.ZoneButton3);
-            ZoneButton3.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Zone3); };
+            ZoneButton3.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Three); };
             ZoneButton4 = FindViewById<Button>(Resource.Id.ZoneButton4);
-            ZoneButton4.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Zone4); };
+            ZoneButton4.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Four); };
 
             // Reads indexes 0 to 3, so ZoneNames must hold at least four entries when it is not
             // null. When it is null, the buttons keep their layout text.
@@ -133,23 +130,23 @@ namespace ZenleLin_Controller_Droid
 
             // Each mode runs on a pool thread so that SetMode never blocks the UI thread.
             FindViewById<ImageButton>(Resource.Id.rainbowWheelButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.RainbowWheel))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.Rainbow))); };
             FindViewById<ImageButton>(Resource.Id.rainbowFadeButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.RainbowFade))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.WhiteFlash))); };
             FindViewById<ImageButton>(Resource.Id.pulseGreenButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.GreenPulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.ColourPulse))); };
             FindViewById<ImageButton>(Resource.Id.pulseBlueButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.BluePulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.ColourShift))); };
             FindViewById<ImageButton>(Resource.Id.pulseRedButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.RedPulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.ColourBlink))); };
             FindViewById<ImageButton>(Resource.Id.pulseYellowButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.YellowPulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.RedFlash))); };
             FindViewById<ImageButton>(Resource.Id.pulsePinkButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.PinkPulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.GreenFlash))); };
             FindViewById<ImageButton>(Resource.Id.pulsePurpleButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.PurplePulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.BlueFlash))); };
             FindViewById<ImageButton>(Resource.Id.pulseCyanButton).Click += delegate
-            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.CyanPulse))); };
+            { ThreadPool.QueueUserWorkItem(new WaitCallback((object SetMode) => CustomModes.SetMode(Modes.Mode.Disco))); };
 
             ModeRow1 = FindViewById<LinearLayout>(Resource.Id.ModeRow1);
             ModeRow2 = FindViewById<LinearLayout>(Resource.Id.ModeRow2);
@@ -202,7 +199,7 @@ namespace ZenleLin_Controller_Droid
             }
             else
             {
-                Coms.SetCommand(CommandType.ColourChange, progress, Globals.LastZoneSelected);
+                Coms.SetCommand(CommandType.Colour, progress, Globals.LastZoneSelected);
             }
         }
 
@@ -223,7 +220,7 @@ namespace ZenleLin_Controller_Droid
             }
             else
             {
-                Coms.SetCommand(CommandType.ColourChange, progress, Globals.LastZoneSelected);
+                Coms.SetCommand(CommandType.Colour, progress, Globals.LastZoneSelected);
             }
         }
 
@@ -245,8 +242,8 @@ namespace ZenleLin_Controller_Droid
                     ZoneButton3.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton4.SetBackgroundResource(Resource.Drawable.zone_borders);
                     break;
-                case ZoneID.Zone1:
-                    Globals.LastZoneSelected = ZoneID.Zone1;
+                case ZoneID.One:
+                    Globals.LastZoneSelected = ZoneID.One;
 
                     ZoneButtonAll.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton1.SetBackgroundResource(Resource.Drawable.zone_borders_selected);
@@ -254,8 +251,8 @@ namespace ZenleLin_Controller_Droid
                     ZoneButton3.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton4.SetBackgroundResource(Resource.Drawable.zone_borders);
                     break;
-                case ZoneID.Zone2:
-                    Globals.LastZoneSelected = ZoneID.Zone2;
+                case ZoneID.Two:
+                    Globals.LastZoneSelected = ZoneID.Two;
 
                     ZoneButtonAll.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton1.SetBackgroundResource(Resource.Drawable.zone_borders);
@@ -263,8 +260,8 @@ namespace ZenleLin_Controller_Droid
                     ZoneButton3.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton4.SetBackgroundResource(Resource.Drawable.zone_borders);
                     break;
-                case ZoneID.Zone3:
-                    Globals.LastZoneSelected = ZoneID.Zone3;
+                case ZoneID.Three:
+                    Globals.LastZoneSelected = ZoneID.Three;
 
                     ZoneButtonAll.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton1.SetBackgroundResource(Resource.Drawable.zone_borders);
@@ -272,8 +269,8 @@ namespace ZenleLin_Controller_Droid
                     ZoneButton3.SetBackgroundResource(Resource.Drawable.zone_borders_selected);
                     ZoneButton4.SetBackgroundResource(Resource.Drawable.zone_borders);
                     break;
-                case ZoneID.Zone4:
-                    Globals.LastZoneSelected = ZoneID.Zone4;
+                case ZoneID.Four:
+                    Globals.LastZoneSelected = ZoneID.Four;
 
                     ZoneButtonAll.SetBackgroundResource(Resource.Drawable.zone_borders);
                     ZoneButton1.SetBackgroundResource(Resource.Drawable.zone_borders);
@@ -402,13 +399,13 @@ namespace ZenleLin_Controller_Droid
                     Coms.SetCommand(CommandType.Off, 0, Globals.LastZoneSelected);
                     break;
                 case View_ButtonWheel.ButtonSelected.speedUpButton:
-                    Coms.SetCommand(CommandType.SpeedUp, 0, Globals.LastZoneSelected);
+                    Coms.SetCommand(CommandType.ModeFaster, 0, Globals.LastZoneSelected);
                     break;
                 case View_ButtonWheel.ButtonSelected.modeButton:
                     Coms.SetCommand(CommandType.Mode, 0, Globals.LastZoneSelected);
                     break;
                 case View_ButtonWheel.ButtonSelected.slowDownButton:
-                    Coms.SetCommand(CommandType.SlowDown, 0, Globals.LastZoneSelected);
+                    Coms.SetCommand(CommandType.ModeSlower, 0, Globals.LastZoneSelected);
                     break;
                 case View_ButtonWheel.ButtonSelected.onButton:
                     Coms.SetCommand(CommandType.On, 0, Globals.LastZoneSelected);

@@ -8,7 +8,6 @@ using Android.Runtime;
 using Android.Views;
 using Android.Widget;
 using Mi_LightPCL;
-using Mi_LightPCL.Network;
 
 namespace ZenleLin_Controller_Droid
 {

@@ -10,7 +10,6 @@ using Android.Widget;
 using System.Collections.Generic;
 using Android.Views;
 using Android.Views.Animations;
-using Android.Views.InputMethods;
 using Mi_LightPCL;
 using System.Net.Sockets;
 using System.Threading;
@@ -43,7 +42,7 @@ namespace ZenleLin_Controller_Droid
             LoadApplication(new ZenleLin_Controller.App());
 
             // Every launch of this screen resets the zone selection to all zones.
-            Globals.LastZoneSelected = ZoneID.AllZones;
+            Globals.LastZoneSelected = ZoneID.All;
 
             SetContentView(Resource.Layout.Layout_Droid_Main);
 
@@ -351,7 +350,7 @@ namespace ZenleLin_Controller_Droid
                 // Online bridges sort ahead of offline ones, then by name, so group 0's child
                 // position lines up with this ordering. This only holds if the adapter orders its
                 // rows the same way; change both together.
-                List<Bridge> sortedList = Globals.ListOfBridges.OrderBy(o => o.Connected == Bridge.ConnectedState.Offline).ThenBy(o => o.Name).ToList();
+                List<Bridge> sortedList = Globals.ListOfBridges.OrderBy(o => o.Connected == Bridge.ConnectedState.offline).ThenBy(o => o.Name).ToList();
                 string bridgeSelected = sortedList[position].MACID;
                 // The controller screen gets the index into the unsorted Globals.ListOfBridges,
                 // matched by MACID. The sorted position would point at a different bridge.

@@ -4,15 +4,14 @@ using Android.Graphics;
 using Android.Views;
 using Android.Widget;
 using Mi_LightPCL;
-using Mi_LightPCL.Network;
 using System.Collections.Generic;
 using System.Linq;
 
 namespace ZenleLin_Controller_Droid
 {
     /// <summary>
-    /// Two groups: 0 holds controllers that are not NotConnected (Connecting counts as online), 1
-    /// holds NotConnected ones.
+    /// Two groups: 0 holds controllers that are not offline (mobile, through the relay, counts as
+    /// online), 1 holds offline ones.
     /// </summary>
     public class Adapter_BridgeList : BaseExpandableListAdapter
     {
@@ -57,7 +56,7 @@ namespace ZenleLin_Controller_Droid
             int positionSelected = (groupPosition == 0) ? childPosition : GetChildrenCount(0) + childPosition;
 
             //Order List by Connected and Name
-            List<Bridge> tempList = Globals.ListOfBridges.OrderBy(o => (o.Connected == Bridge.ConnectedState.NotConnected))
+            List<Bridge> tempList = Globals.ListOfBridges.OrderBy(o => (o.Connected == Bridge.ConnectedState.offline))
               .ThenBy(o => o.Name).ToList();
 
             // If the list shrank since the count was taken, fall back to the first entry and ask
@@ -99,13 +98,13 @@ namespace ZenleLin_Controller_Droid
             ImageView imageViewStatus = view.FindViewById<ImageView>(Resource.Id.BridgeList_Child_Status);
             switch (Globals.ListOfBridges[listPosition].Connected)
             {
-                case (Bridge.ConnectedState.Connecting):
+                case (Bridge.ConnectedState.mobile):
                     imageViewStatus.SetImageResource(Resource.Drawable.icon_connected_yellow);
                     break;
-                case (Bridge.ConnectedState.NotConnected):
+                case (Bridge.ConnectedState.offline):
                     imageViewStatus.SetImageResource(Resource.Drawable.icon_connected_red);
                     break;
-                case (Bridge.ConnectedState.Connected):
+                case (Bridge.ConnectedState.wifi):
                     imageViewStatus.SetImageResource(Resource.Drawable.icon_connected_green);
                     break;
                 default:
@@ -132,9 +131,8 @@ namespace ZenleLin_Controller_Droid
         public override int GetChildrenCount(int groupPosition)
         {
             int position = (groupPosition == 0) ? 1 : 0;
-            // The online group keeps entries not NotConnected; the offline group keeps
-            // NotConnected ones.
-            var tempList = Globals.ListOfBridges.FindAll(obj => obj.Connected.Equals(Bridge.ConnectedState.NotConnected) != (position == 1));
+            // The online group keeps entries not offline; the offline group keeps offline ones.
+            var tempList = Globals.ListOfBridges.FindAll(obj => obj.Connected.Equals(Bridge.ConnectedState.offline) != (position == 1));
             return tempList.Count;
         }
         public override int GroupCount => 2;

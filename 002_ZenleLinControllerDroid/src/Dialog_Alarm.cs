@@ -159,7 +159,7 @@ namespace ZenleLin_Controller_Droid
 			};
 
 			// Refresh the zone buttons without toggling any zone
-			ChangeZone(ZoneID.AllZones);
+			ChangeZone(ZoneID.All);
 
 
 

@@ -41,7 +41,7 @@ namespace ZenleLin_Controller_Droid
             // List setup
 
             var listView = view.FindViewById<ListView>(Resource.Id.ListView_ListItems);
-            listView.Adapter = new Adapter_SimpleList(activity, ListItems, false);
+            listView.Adapter = new Adapter_SimpleList(activity, ListItems);
             listView.ItemClick += List_Click;
 
             // Buttons setup

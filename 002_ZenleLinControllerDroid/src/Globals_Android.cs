@@ -254,7 +254,7 @@ namespace ZenleLin_Controller_Droid
 		}
 
 		//Stops the current toast if any and shows a new Toast
-		public static void DisplayToast(Context context, string message, ToastLength length)
+		public static void DisplayToast(Context context, string message, ToastLength length = ToastLength.Short)
 		{
 			// Cancelling the previous toast stops messages from queueing up behind each other.
 			if (ToastToDisplay != null)

@@ -84,8 +84,8 @@ namespace ZenleLin_Controller_Droid
             }
 
             targetBridge.WidgetID = AppWidgetID.ToString();
-            // Linking again resets the zone selection to none.
-            targetBridge.WidgetZoneID = ZoneID.NONE;
+            // Linking again resets the zone selection to all zones.
+            targetBridge.WidgetZoneID = ZoneID.All;
 
             // Bridges are saved before the broadcast so the widget provider reads the new link
             // when it redraws.

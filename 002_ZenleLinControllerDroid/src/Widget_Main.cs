@@ -222,28 +222,28 @@ namespace ZenleLin_Controller_Droid
                 case "ZoneOneButtonClicked":
                     Globals_Android.LoadBridges(context);
                     Bridge ZoneOneButtonClickedBridgeSelected = Mi_LightPCL.Globals.ListOfBridges.GetBridgeFromWidgetID(WidgetID.ToString());
-                    ZoneOneButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Zone1;
+                    ZoneOneButtonClickedBridgeSelected.WidgetZoneID = ZoneID.One;
                     Globals_Android.SaveBridges(context);
                     UpdateWidget(context, AppWidgetManager.GetInstance(context), WidgetID);
                     break;
                 case "ZoneTwoButtonClicked":
                     Globals_Android.LoadBridges(context);
                     Bridge ZoneTwoButtonClickedBridgeSelected = Mi_LightPCL.Globals.ListOfBridges.GetBridgeFromWidgetID(WidgetID.ToString());
-                    ZoneTwoButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Zone2;
+                    ZoneTwoButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Two;
                     Globals_Android.SaveBridges(context);
                     UpdateWidget(context, AppWidgetManager.GetInstance(context), WidgetID);
                     break;
                 case "ZoneThreeButtonClicked":
                     Globals_Android.LoadBridges(context);
                     Bridge ZoneThreeButtonClickedBridgeSelected = Mi_LightPCL.Globals.ListOfBridges.GetBridgeFromWidgetID(WidgetID.ToString());
-                    ZoneThreeButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Zone3;
+                    ZoneThreeButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Three;
                     Globals_Android.SaveBridges(context);
                     UpdateWidget(context, AppWidgetManager.GetInstance(context), WidgetID);
                     break;
                 case "ZoneFourButtonClicked":
                     Globals_Android.LoadBridges(context);
                     Bridge ZoneFourButtonClickedBridgeSelected = Mi_LightPCL.Globals.ListOfBridges.GetBridgeFromWidgetID(WidgetID.ToString());
-                    ZoneFourButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Zone4;
+                    ZoneFourButtonClickedBridgeSelected.WidgetZoneID = ZoneID.Four;
                     Globals_Android.SaveBridges(context);
                     UpdateWidget(context, AppWidgetManager.GetInstance(context), WidgetID);
                     break;
@@ -399,7 +399,7 @@ namespace ZenleLin_Controller_Droid
 
         // Shows the active zone in white and the other four zone labels in dim grey. A
         // WidgetZoneID outside the five cases leaves the colours as the layout defines them.
-        public void SetZoneTextColor(Mi_LightPCL.Bridge BridgePassed, RemoteViews LayoutPassed)
+        public void SetZoneTextColor(Bridge BridgePassed, RemoteViews LayoutPassed)
         {
             // Not every layout has to contain all five zone labels, and a small layout may lack
             // some of them; any exception here is ignored so the rest of the view still gets
@@ -415,28 +415,28 @@ namespace ZenleLin_Controller_Droid
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneThree, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneFour, Android.Graphics.Color.DimGray);
                         break;
-                    case ZoneID.Zone1:
+                    case ZoneID.One:
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneAll, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneOne, Android.Graphics.Color.White);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneTwo, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneThree, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneFour, Android.Graphics.Color.DimGray);
                         break;
-                    case ZoneID.Zone2:
+                    case ZoneID.Two:
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneAll, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneOne, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneTwo, Android.Graphics.Color.White);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneThree, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneFour, Android.Graphics.Color.DimGray);
                         break;
-                    case ZoneID.Zone3:
+                    case ZoneID.Three:
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneAll, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneOne, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneTwo, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneThree, Android.Graphics.Color.White);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneFour, Android.Graphics.Color.DimGray);
                         break;
-                    case ZoneID.Zone4:
+                    case ZoneID.Four:
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneAll, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneOne, Android.Graphics.Color.DimGray);
                         LayoutPassed.SetTextColor(Resource.Id.wdiget_configuration_ZoneTwo, Android.Graphics.Color.DimGray);
