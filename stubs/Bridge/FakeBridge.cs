@@ -44,8 +44,8 @@ namespace BridgeStandIn
 
         public void Start()
         {
-            _setup = Udp(48899);
-            _commands = Udp(8899);
+            _setup = Udp(48899, true);
+            _commands = Udp(8899, false);
             _relay = new TcpListener(IPAddress.Parse(_ip), 38899);
             _relay.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             _relay.Start();
@@ -78,11 +78,11 @@ namespace BridgeStandIn
             Log?.Invoke(line);
         }
 
-        UdpClient Udp(int port)
+        UdpClient Udp(int port, bool reuse)
         {
-            // Address reuse lets the app's 0.0.0.0 listener share the setup port.
+            // Reuse lets the app's 0.0.0.0 listener share the setup port; the command port takes none.
             var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+            socket.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, reuse);
             socket.Bind(new IPEndPoint(IPAddress.Parse(_ip), port));
             return new UdpClient { Client = socket };
         }
