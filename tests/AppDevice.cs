@@ -3,6 +3,8 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 using Android.Runtime;
 using AndroidHost;
@@ -21,18 +23,34 @@ namespace ZenleLinController.Tests
         public readonly List<FakeBridge> Bridges = new List<FakeBridge>();
         public readonly string DataFolder = Path.Combine(Path.GetTempPath(), "zenlelin-" + Guid.NewGuid().ToString("N"));
         Device Device;
+        static AppDevice Current;
+
+        static AppDevice()
+        {
+            // The app sleeps on pool threads (its polling loops); enough threads that its queued
+            // work starts at once, as it does in the app's own process on a device.
+            ThreadPool.SetMinThreads(64, 64);
+        }
 
         public AppDevice()
         {
+            // A test that failed before its using block leaves its device behind: end it first.
+            Current?.Dispose();
+            Current = this;
             Environment.SetEnvironmentVariable("ANDROID_DATA", DataFolder);
             Globals.BroadcastAddress = Globals.SetupAddress = Globals.RelayHost = "127.0.0.2";
             Android.Net.ConnectivityManager.Network = "wifi";
+            // A new device has no alarms scheduled; a new start of the app (Start) keeps them.
+            lock (Android.App.AlarmManager.Instance.Alarms)
+            {
+                Android.App.AlarmManager.Instance.Alarms.Clear();
+            }
             Host.Printed += Lines.Enqueue;
         }
 
-        public FakeBridge AddBridge(string mac, bool relayOnly = false)
+        public FakeBridge AddBridge(string mac, bool relayOnly = false, string ip = "127.0.0.2")
         {
-            var bridge = new FakeBridge("127.0.0.2", mac, new[] { ("HomeNet", "WPA2PSK/AES", 80), ("OpenCafe", "NONE", 40) }, relayOnly);
+            var bridge = new FakeBridge(ip, mac, new[] { ("HomeNet", "WPA2PSK/AES", 80), ("OpenCafe", "NONE", 40) }, relayOnly);
             bridge.Log = Lines.Enqueue;
             bridge.Start();
             Bridges.Add(bridge);
@@ -84,14 +102,55 @@ namespace ZenleLinController.Tests
             return Lines.ToList();
         }
 
+        /// <summary>Takes `screen` until it shows the text (lists build their rows on the UI thread).</summary>
+        public List<string> WaitForScreen(string text, int timeoutMs = 10000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(timeoutMs);
+            List<string> screen = Screen();
+            while (!screen.Any(o => o.Contains(text)) && DateTime.Now < end)
+            {
+                Thread.Sleep(200);
+                screen = Screen();
+            }
+            return screen;
+        }
+
         public void Dispose()
         {
+            Current = null;
             Quit();
             Host.Printed -= Lines.Enqueue;
             Bridges.ForEach(o => o.Stop());
+            Bridges.Clear();
+            WaitUntilQuiet();
             if (Directory.Exists(DataFolder))
             {
                 Directory.Delete(DataFolder, true);
+            }
+        }
+
+        /// <summary>
+        /// The app's own threads outlive a quit by one pass of their polling loops, which listen on
+        /// the discovery port and would take the next test's replies: wait until none has for 3 s.
+        /// </summary>
+        static void WaitUntilQuiet()
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            DateTime quietSince = DateTime.Now;
+            while (DateTime.Now < end && DateTime.Now - quietSince < TimeSpan.FromSeconds(3))
+            {
+                try
+                {
+                    using (var socket = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                    {
+                        socket.Bind(new IPEndPoint(IPAddress.Any, 48899));
+                    }
+                }
+                catch (SocketException)
+                {
+                    quietSince = DateTime.Now;
+                }
+                Thread.Sleep(100);
             }
         }
     }

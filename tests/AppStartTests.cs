@@ -15,7 +15,7 @@ namespace ZenleLinController.Tests
                 device.WaitFor("activity: Activity_Main");
                 device.WaitFor("Link_Wi-Fi");
 
-                var screen = device.Screen();
+                var screen = device.WaitForScreen("\"zenlelin_A1B2C3\"");
                 int online = screen.FindIndex(o => o.Contains("\"Online\""));
                 int bridge = screen.FindIndex(o => o.Contains("\"zenlelin_A1B2C3\""));
                 int offline = screen.FindIndex(o => o.Contains("\"Offline\""));
@@ -26,7 +26,7 @@ namespace ZenleLinController.Tests
                 device.Lines.Clear();
                 device.Start();
                 device.WaitFor("activity: Activity_Main");
-                Assert.Contains(device.Screen(), o => o.Contains("\"zenlelin_A1B2C3\""));
+                Assert.Contains(device.WaitForScreen("\"zenlelin_A1B2C3\""), o => o.Contains("\"zenlelin_A1B2C3\""));
             }
         }
     }

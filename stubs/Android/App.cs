@@ -1,5 +1,6 @@
 // Stand-in for the Android host's application framework (Android.App, Android.Content, Android.OS):
-// activities and their lifecycle on the UI thread, intents, broadcasts, dialogs, shared preferences.
+// activities and their lifecycle on the UI thread, intents, broadcasts, bound services, dialogs, shared
+// preferences.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -268,6 +269,27 @@ namespace Android.Content
         }
     }
 
+    [Flags]
+    public enum Bind { AutoCreate = 1 }
+
+    public class ComponentName : Java.Lang.Object
+    {
+        public ComponentName(string pkg, string cls)
+        {
+            PackageName = pkg;
+            ClassName = cls;
+        }
+
+        public string PackageName { get; }
+        public string ClassName { get; }
+    }
+
+    public interface IServiceConnection
+    {
+        void OnServiceConnected(ComponentName name, IBinder service);
+        void OnServiceDisconnected(ComponentName name);
+    }
+
     public class IntentFilter : Java.Lang.Object
     {
         public readonly string Action;
@@ -421,6 +443,7 @@ namespace Android.Content
         public const string VibratorService = "vibrator";
 
         static readonly List<KeyValuePair<BroadcastReceiver, IntentFilter>> Receivers = new List<KeyValuePair<BroadcastReceiver, IntentFilter>>();
+        readonly List<BroadcastReceiver> Registered = new List<BroadcastReceiver>();
 
         public string PackageName => "zenlelin.ZenleLin_Controller";
         public Context ApplicationContext => Host.ApplicationContext;
@@ -476,6 +499,18 @@ namespace Android.Content
             Host.Post(() => Deliver(intent));
         }
 
+        /// <summary>Creates the intent's service and hands what its OnBind returns to the connection, on the UI thread.</summary>
+        public bool BindService(Intent service, IServiceConnection conn, Bind flags)
+        {
+            Host.Post(() =>
+            {
+                var created = (Android.App.Service)Activator.CreateInstance(service.Component);
+                created.OnCreate();
+                conn.OnServiceConnected(new ComponentName(PackageName, service.Component.FullName), created.OnBind(service));
+            });
+            return true;
+        }
+
         /// <summary>Reaches a new instance of the receiver the intent names, or the receivers registered for its action.</summary>
         internal static void Deliver(Intent intent)
         {
@@ -501,8 +536,19 @@ namespace Android.Content
             lock (Receivers)
             {
                 Receivers.Add(new KeyValuePair<BroadcastReceiver, IntentFilter>(receiver, filter));
+                Registered.Add(receiver);
             }
             return null;
+        }
+
+        /// <summary>A destroyed context's receivers still registered are removed, as the host does with a leaked receiver.</summary>
+        internal void RemoveLeakedReceivers()
+        {
+            lock (Receivers)
+            {
+                Receivers.RemoveAll(o => Registered.Contains(o.Key));
+                Registered.Clear();
+            }
         }
 
         /// <summary>Throws, as on a device, for a receiver that is not registered.</summary>
@@ -580,7 +626,7 @@ namespace Android.App
         public Window Window { get; } = new Window();
         public FragmentManager FragmentManager { get; }
         public LayoutInflater LayoutInflater { get; }
-        public bool IsFinishing { get; private set; }
+        public bool IsFinishing { get; internal set; }
         internal bool Resumed;
         internal View Content;
         internal readonly List<DialogFragment> Dialogs = new List<DialogFragment>();
@@ -622,6 +668,7 @@ namespace Android.App
                 covered.IsFinishing = true;
                 covered.OnStop();
                 covered.OnDestroy();
+                covered.RemoveLeakedReceivers();
                 Host.Activities.Remove(covered);
             }
         }
@@ -637,6 +684,7 @@ namespace Android.App
             }
             OnStop();
             OnDestroy();
+            RemoveLeakedReceivers();
             Host.Activities.Remove(this);
             Activity front = Host.FrontActivity;
             if (front != null && !front.Resumed && Host.Activities.Count > 0 && front == Host.Activities.Last())
@@ -674,12 +722,17 @@ namespace Android.App
         {
         }
 
-        /// <summary>Delivers the answer to a StartActivityForResult.</summary>
+        /// <summary>Delivers the answer to a StartActivityForResult, then resumes the activity.</summary>
         public void DeliverResult(Result resultCode, Intent data)
         {
             int code = RequestCode;
             RequestCode = -1;
             OnActivityResult(code, resultCode, data);
+            if (!Resumed && !IsFinishing && Host.FrontActivity == this)
+            {
+                Resumed = true;
+                OnResume();
+            }
         }
 
         public virtual void SetContentView(int layoutResID)
@@ -708,10 +761,21 @@ namespace Android.App
             }
         }
 
-        /// <summary>The host waits for the device's `result` command to answer.</summary>
+        /// <summary>
+        /// The other app's screen covers this one (it is paused) until the device's `result` command
+        /// answers.
+        /// </summary>
         public void StartActivityForResult(Intent intent, int requestCode)
         {
             RequestCode = requestCode;
+            Host.Post(() =>
+            {
+                if (Resumed)
+                {
+                    Resumed = false;
+                    OnPause();
+                }
+            });
             Host.Print("waiting for result: " + (intent.Action == Intent.ActionChooser ? ((Intent)intent.GetParcelableExtra("android.intent.extra.INTENT")).Action : intent.Action));
         }
 

@@ -1,8 +1,12 @@
 // Stand-in for the Android host's graphics (Android.Graphics, Android.Text, the support library's
 // ContextCompat): colours, paints and shapes are kept as values and nothing is drawn (no renderer is
-// rebuilt); bitmaps know their size, read from the PNG or JPEG header.
+// rebuilt); bitmaps know their size, read from the image file with the MetadataExtractor package.
 using System;
 using System.IO;
+using System.Linq;
+using MetadataExtractor;
+using MetadataExtractor.Formats.Jpeg;
+using MetadataExtractor.Formats.Png;
 using Android.Content;
 using Android.Runtime;
 
@@ -206,7 +210,7 @@ namespace Android.Graphics
         /// <summary>Reads the size from the file; null when it is not a PNG or JPEG.</summary>
         public static Bitmap DecodeFile(string pathName, Options opts)
         {
-            int[] size = pathName != null && File.Exists(pathName) ? ImageSize(File.ReadAllBytes(pathName)) : null;
+            int[] size = pathName != null && File.Exists(pathName) ? ImageSize(pathName) : null;
             if (size == null)
             {
                 return null;
@@ -224,37 +228,28 @@ namespace Android.Graphics
             return new Bitmap(size[0] / sample, size[1] / sample);
         }
 
-        static int[] ImageSize(byte[] data)
+        /// <summary>Width and height from the JPEG frame or the PNG header.</summary>
+        static int[] ImageSize(string path)
         {
-            if (data.Length > 24 && data[0] == 0x89 && data[1] == (byte)'P')
+            MetadataExtractor.Directory[] directories;
+            try
             {
-                return new[] { BigEndian(data, 16, 4), BigEndian(data, 20, 4) };
+                directories = ImageMetadataReader.ReadMetadata(path).ToArray();
             }
-            // JPEG: the first start-of-frame segment holds height then width.
-            for (int i = 2; data.Length > 1 && data[0] == 0xFF && data[1] == 0xD8 && i + 9 < data.Length;)
+            catch (ImageProcessingException)
             {
-                if (data[i] != 0xFF)
+                return null;
+            }
+            foreach (MetadataExtractor.Directory directory in directories)
+            {
+                int widthTag = directory is JpegDirectory ? JpegDirectory.TagImageWidth : PngDirectory.TagImageWidth;
+                int heightTag = directory is JpegDirectory ? JpegDirectory.TagImageHeight : PngDirectory.TagImageHeight;
+                if ((directory is JpegDirectory || directory is PngDirectory) && directory.TryGetInt32(widthTag, out int width) && directory.TryGetInt32(heightTag, out int height))
                 {
-                    return null;
+                    return new[] { width, height };
                 }
-                byte marker = data[i + 1];
-                if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
-                {
-                    return new[] { BigEndian(data, i + 7, 2), BigEndian(data, i + 5, 2) };
-                }
-                i += 2 + BigEndian(data, i + 2, 2);
             }
             return null;
-        }
-
-        static int BigEndian(byte[] data, int offset, int count)
-        {
-            int value = 0;
-            for (int i = 0; i < count; i++)
-            {
-                value = (value << 8) | data[offset + i];
-            }
-            return value;
         }
     }
 }

@@ -106,11 +106,12 @@ namespace Android.Runtime
             ApplicationContext = new Context();
         }
 
-        /// <summary>Ends the app: the front activity is paused, every activity destroyed.</summary>
+        /// <summary>Ends the app: the front activity is paused, every activity destroyed, none resumed.</summary>
         public static void Stop()
         {
             Invoke(() =>
             {
+                Activities.ForEach(o => o.IsFinishing = true);
                 while (Activities.Count > 0)
                 {
                     Activities[Activities.Count - 1].FinishNow();

@@ -1,5 +1,6 @@
 // Stand-in for the Android host's system services the app calls: the network state, the Wi-Fi radio,
-// the media library (files in MEDIA_DIR) and player, content queries, and home-screen widgets.
+// the media library (files in MEDIA_DIR) and player, content queries, image Exif tags, and home-screen
+// widgets.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -102,7 +103,7 @@ namespace Android.Net.Wifi
 
     /// <summary>
     /// The Wi-Fi radio: scan results come from WIFI_SCAN (comma-separated SSIDs); enabling a network
-    /// connects to it and sends the connected broadcast.
+    /// in range connects to it and sends the connected broadcast; one out of range sends nothing.
     /// </summary>
     public class WifiManager : Java.Lang.Object
     {
@@ -164,11 +165,18 @@ namespace Android.Net.Wifi
             {
                 return false;
             }
+            string ssid = config.Ssid.StartsWith("\"") ? config.Ssid : "\"" + config.Ssid + "\"";
+            // The phone leaves its network and joins this one only if it is in range (in WIFI_SCAN).
+            bool inRange = ScanResults.Any(o => "\"" + o.Ssid + "\"" == ssid);
             foreach (WifiConfiguration other in ConfiguredNetworks)
             {
-                other.StatusField = other == config ? WifiStatus.Current : WifiStatus.Enabled;
+                other.StatusField = other == config && inRange ? WifiStatus.Current : WifiStatus.Enabled;
             }
-            string ssid = config.Ssid.StartsWith("\"") ? config.Ssid : "\"" + config.Ssid + "\"";
+            if (!inRange)
+            {
+                Host.Print("wifi: cannot join " + ssid);
+                return true;
+            }
             Host.Print("wifi: connected " + ssid);
             var intent = new Intent(NetworkStateChangedAction);
             intent.PutExtra(Android.Net.ConnectivityManager.ExtraNetworkInfo, new Android.Net.NetworkInfo(Android.Net.ConnectivityType.Wifi, Android.Net.NetworkInfo.State.Connected, ssid));
@@ -384,20 +392,31 @@ namespace Android.Media
         }
     }
 
+    /// <summary>
+    /// An image file's Exif tags, read with the MetadataExtractor package; as on a device, a file that
+    /// cannot be opened throws, and one with no Exif has no tags.
+    /// </summary>
     public class ExifInterface : Java.Lang.Object
     {
         public const string TagOrientation = "Orientation";
 
-        readonly string FilePath;
+        readonly MetadataExtractor.Formats.Exif.ExifIfd0Directory Ifd0;
 
         public ExifInterface(string filename)
         {
-            FilePath = filename;
+            try
+            {
+                Ifd0 = MetadataExtractor.ImageMetadataReader.ReadMetadata(filename).OfType<MetadataExtractor.Formats.Exif.ExifIfd0Directory>().FirstOrDefault();
+            }
+            catch (MetadataExtractor.ImageProcessingException)
+            {
+            }
         }
 
         public int GetAttributeInt(string tag, int defaultValue)
         {
-            return defaultValue;
+            int id = tag == TagOrientation ? MetadataExtractor.Formats.Exif.ExifDirectoryBase.TagOrientation : -1;
+            return Ifd0 != null && MetadataExtractor.DirectoryExtensions.TryGetInt32(Ifd0, id, out int value) ? value : defaultValue;
         }
     }
 }

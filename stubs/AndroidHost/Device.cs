@@ -19,6 +19,7 @@ namespace AndroidHost
     public class Device
     {
         int NextWidgetId = 1;
+        View TouchTarget;
 
         public void Start(Assembly app)
         {
@@ -97,7 +98,18 @@ namespace AndroidHost
                     break;
                 case "touch":
                     var action = (MotionEventActions)Enum.Parse(typeof(MotionEventActions), words[2], true);
-                    Find(words[1], 0).OnTouchEvent(new MotionEvent(action, float.Parse(words[3]), float.Parse(words[4])));
+                    View touched = Find(words[1], 0);
+                    var motion = new MotionEvent(action, float.Parse(words[3]), float.Parse(words[4]));
+                    // As on a device, the rest of a gesture goes only to the view that took its Down.
+                    if (action == MotionEventActions.Down)
+                    {
+                        TouchTarget = touched.OnTouchEvent(motion) ? touched : null;
+                    }
+                    else if (touched == TouchTarget)
+                    {
+                        touched.OnTouchEvent(motion);
+                        TouchTarget = action == MotionEventActions.Up || action == MotionEventActions.Cancel ? null : TouchTarget;
+                    }
                     break;
                 case "back":
                     Back();
@@ -173,12 +185,14 @@ namespace AndroidHost
             {
                 return;
             }
-            int row = 0;
+            // A spinner's first view is its closed one; its rows are numbered as `item` selects them.
+            int row = view is Spinner ? -1 : 0;
             foreach (View child in view.Reachable)
             {
                 if (view is AdapterView)
                 {
-                    Host.Print(new string(' ', depth * 2 + 2) + "row " + row++ + ":");
+                    Host.Print(new string(' ', depth * 2 + 2) + (row < 0 ? "selected:" : "row " + row + ":"));
+                    row++;
                     Print(child, depth + 2);
                 }
                 else
@@ -194,6 +208,10 @@ namespace AndroidHost
             if (view is TextView textView && textView.Text != "")
             {
                 text += " \"" + textView.Text + "\"";
+            }
+            if (view is TextView coloured && coloured.TextColor != 0)
+            {
+                text += " color=" + new Android.Graphics.Color(coloured.TextColor);
             }
             if (view is ImageView image && image.ImageName != null)
             {
@@ -229,11 +247,12 @@ namespace AndroidHost
             activity?.Finish();
         }
 
+        /// <summary>The scheduled alarms, soonest first.</summary>
         static List<KeyValuePair<long, PendingIntent>> Scheduled()
         {
             lock (AlarmManager.Instance.Alarms)
             {
-                return AlarmManager.Instance.Alarms.ToList();
+                return AlarmManager.Instance.Alarms.OrderBy(o => o.Key).ToList();
             }
         }
 
@@ -294,12 +313,17 @@ namespace AndroidHost
                     ShowWidget(int.Parse(words[2]));
                     break;
                 case "tap":
-                    RemoteViews views = manager.Views[int.Parse(words[2])];
-                    int viewId = Host.ResourceId("Id", words[3]);
-                    if (!views.ClickIntents.TryGetValue(viewId, out PendingIntent pendingIntent))
+                    PendingIntent pendingIntent = null;
+                    // Only a view the widget's layout shows can be tapped.
+                    Host.Invoke(() =>
                     {
-                        throw new InvalidOperationException("nothing happens on " + words[3]);
-                    }
+                        RemoteViews views = manager.Views[int.Parse(words[2])];
+                        int viewId = Host.ResourceId("Id", words[3]);
+                        if (Host.Inflate(Host.ApplicationContext, views.LayoutId).FindViewById(viewId) == null || !views.ClickIntents.TryGetValue(viewId, out pendingIntent))
+                        {
+                            throw new InvalidOperationException("nothing happens on " + words[3]);
+                        }
+                    });
                     pendingIntent.Send();
                     break;
                 case "resize":
