@@ -10,6 +10,7 @@ namespace ZenleLinController.Tests
     /// The controller's Alarm tab on the device: Dialog_Alarm sets an alarm, which is listed, saved and
     /// scheduled; the scheduled broadcast opens Activity_Alarm, which plays and runs the alarm's mode.
     /// </summary>
+    [Collection("App")]
     public class AlarmScreenTests
     {
         static readonly string[] DayButtons = { "buttonSunday", "buttonMonday", "buttonTuesday", "buttonWednesday", "buttonThursday", "buttonFriday", "buttonSaturday" };

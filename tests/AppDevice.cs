@@ -57,6 +57,17 @@ namespace ZenleLinController.Tests
             return bridge;
         }
 
+        /// <summary>Starts the app with a bridge on wifi and waits until the list shows it online.</summary>
+        public static AppDevice StartWithBridgeOnline()
+        {
+            var device = new AppDevice();
+            device.AddBridge("ACCF23A1B2C3");
+            device.Start();
+            device.WaitFor("activity: Activity_Main");
+            device.WaitForScreen("icon_connected_green", 15000);
+            return device;
+        }
+
         /// <summary>A new start of the app's process: the library's lists begin empty.</summary>
         public void Start()
         {
@@ -69,6 +80,9 @@ namespace ZenleLinController.Tests
 
         public void Quit()
         {
+            // A screen's OnResume queues its polling loop, which sets its own run flag when it starts:
+            // a pause in the same moment would be undone, so the loop gets that moment first.
+            Thread.Sleep(500);
             Device?.Quit();
             Device = null;
         }

@@ -3,6 +3,7 @@ using Xunit;
 
 namespace ZenleLinController.Tests
 {
+    [Collection("App")]
     public class AppStartTests
     {
         [Fact]

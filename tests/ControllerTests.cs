@@ -11,6 +11,7 @@ namespace ZenleLinController.Tests
     /// as command bytes for the selected zone. Each step waits for its bytes, because the command
     /// queue holds one command at a time.
     /// </summary>
+    [Collection("App")]
     public class ControllerTests
     {
         // The views are 360 x 360: the wheel's ring is centred at (180, 180) with radius 144, the
@@ -18,15 +19,7 @@ namespace ZenleLinController.Tests
 
         static AppDevice OpenController()
         {
-            var device = new AppDevice();
-            device.AddBridge("ACCF23A1B2C3");
-            device.Start();
-            device.WaitFor("activity: Activity_Main");
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!device.Screen().Any(o => o.Contains("icon_connected_green")) && DateTime.Now < end)
-            {
-                Thread.Sleep(200);
-            }
+            AppDevice device = AppDevice.StartWithBridgeOnline();
             device.Run("child listview_bridges 0 0");
             device.WaitFor("activity: Activity_Controller");
             device.Lines.Clear();

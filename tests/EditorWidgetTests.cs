@@ -19,22 +19,9 @@ namespace ZenleLinController.Tests
     /// The bridge editor, the home-screen widget and the parts nothing in the app opens (the audio
     /// service, the setting dialog, the sleep timer), on the device with the bridge stand-in.
     /// </summary>
+    [Collection("App")]
     public class EditorWidgetTests
     {
-        static AppDevice OpenMain()
-        {
-            var device = new AppDevice();
-            device.AddBridge("ACCF23A1B2C3");
-            device.Start();
-            device.WaitFor("activity: Activity_Main");
-            DateTime end = DateTime.Now.AddSeconds(15);
-            while (!device.Screen().Any(o => o.Contains("icon_connected_green")) && DateTime.Now < end)
-            {
-                Thread.Sleep(200);
-            }
-            return device;
-        }
-
         /// <summary>Runs the command and waits for a line with the text after it.</summary>
         static string Step(AppDevice device, string command, string text)
         {
@@ -61,7 +48,7 @@ namespace ZenleLinController.Tests
         [Fact]
         public void EditorSavesTextsAndATurnedPhotoAndDeleteResetsTheLinkedWidget()
         {
-            using (var device = OpenMain())
+            using (var device = AppDevice.StartWithBridgeOnline())
             {
                 string photo = Jpeg(Path.Combine(device.DataFolder, "DCIM"), 4000, 3000, 6);
                 Step(device, "tap BridgeList_SettingButton", "activity: Activity_Editor");
@@ -100,7 +87,7 @@ namespace ZenleLinController.Tests
         [Fact]
         public void WidgetLinksABridgeAndItsControlsDriveTheWidgetZone()
         {
-            using (var device = OpenMain())
+            using (var device = AppDevice.StartWithBridgeOnline())
             {
                 Step(device, "widget add", "widget 1: widget_configuration");
                 Step(device, "widget tap 1 wdiget_configuration_open", "activity: Widget_Configuration");

@@ -14,6 +14,7 @@ namespace ZenleLinController.Tests
     /// status poll OnResume starts, and the bridge rows. Bridge Home answers on wifi at 127.0.0.2;
     /// bridge Away answers only through the relay at 127.0.0.4.
     /// </summary>
+    [Collection("App")]
     public class MainScreenTests
     {
         const string Home = "ACCF23A1B2C3";

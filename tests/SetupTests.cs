@@ -12,6 +12,7 @@ namespace ZenleLinController.Tests
     /// Setting up a new bridge on the home Wi-Fi, on the device: the phone's Wi-Fi sees WIFI_SCAN, and
     /// the bridge starts once the setup screen is open, so only the setup can add it.
     /// </summary>
+    [Collection("App")]
     public class SetupTests
     {
         const string Mac = "ACCF23A1B2C3";
