@@ -113,7 +113,8 @@ namespace ZenleLinController.Tests
         {
             Lines.Clear();
             Run("screen");
-            return Lines.ToList();
+            // What the UI thread printed before it took the screen comes first.
+            return Lines.SkipWhile(o => !o.StartsWith("window: ")).ToList();
         }
 
         /// <summary>Takes `screen` until it shows the text (lists build their rows on the UI thread).</summary>

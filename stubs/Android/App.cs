@@ -450,8 +450,17 @@ namespace Android.Content
         public ContentResolver ContentResolver { get; } = new ContentResolver();
         public Resources Resources { get; } = new Resources();
 
+        /// <summary>The start of the app's process this context belongs to.</summary>
+        readonly int Process = Host.Process;
+
         public Java.Lang.Object GetSystemService(string name)
         {
+            if (Process != Host.Process)
+            {
+                // The app's process has ended (quit); a thread of it that still runs stops here for
+                // good, as it would be gone with its process on a device.
+                System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+            }
             switch (name)
             {
                 case ConnectivityService: return new Android.Net.ConnectivityManager();

@@ -62,6 +62,9 @@ namespace Android.Runtime
         public static string AppFolder;
         public static string DataFolder;
         public static Context ApplicationContext;
+
+        /// <summary>Counts the app's starts: each Start is a new process of it.</summary>
+        public static int Process;
         public static readonly List<Activity> Activities = new List<Activity>();
 
         /// <summary>Raised for every line the device prints.</summary>
@@ -76,6 +79,7 @@ namespace Android.Runtime
         /// <summary>Starts the UI thread for the app in the given assembly.</summary>
         public static void Start(Assembly appAssembly)
         {
+            Process++;
             AppAssembly = appAssembly;
             AppFolder = Path.GetDirectoryName(appAssembly.Location);
             DataFolder = Path.GetFullPath(Environment.GetEnvironmentVariable("ANDROID_DATA") ?? ".android-data");
