@@ -18,10 +18,10 @@ using Android.Widget;
 
 namespace Android.Content.PM
 {
-    public enum ScreenOrientation { Unspecified, Portrait, Landscape }
+    public enum ScreenOrientation { Unspecified, Portrait }
 
     [Flags]
-    public enum ConfigChanges { ScreenSize = 1024, Orientation = 128 }
+    public enum ConfigChanges { ScreenSize = 1024 }
 
     public enum LaunchMode { Multiple, SingleTop, SingleTask, SingleInstance }
 }
@@ -161,7 +161,7 @@ namespace Android.Content
     public enum FileCreationMode { Private = 0 }
 
     [Flags]
-    public enum ActivityFlags { NewTask = 0x10000000, ClearTop = 0x4000000 }
+    public enum ActivityFlags { NewTask = 0x10000000 }
 
     public interface ISharedPreferencesEditor
     {
@@ -893,7 +893,7 @@ namespace Android.App
         }
     }
 
-    public enum AlarmType { RtcWakeup = 0, Rtc = 1 }
+    public enum AlarmType { RtcWakeup = 0 }
 
     [Flags]
     public enum PendingIntentFlags { UpdateCurrent = 134217728, CancelCurrent = 268435456 }

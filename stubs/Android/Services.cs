@@ -85,7 +85,7 @@ namespace Android.Net.Wifi
 {
     public enum WifiStatus { Current = 0, Disabled = 1, Enabled = 2 }
 
-    public enum KeyManagementType { None = 0, WpaPsk = 1 }
+    public enum KeyManagementType { None = 0 }
 
     public class ScanResult : Java.Lang.Object
     {
@@ -320,7 +320,7 @@ namespace Android.Media
 {
     public enum Stream { Music = 3, Alarm = 4 }
 
-    public enum MediaError { Unknown = 1, ServerDied = 100 }
+    public enum MediaError { Unknown = 1 }
 
     /// <summary>Plays by printing: `media: play TITLE` and `media: stop`.</summary>
     public class MediaPlayer : Java.Lang.Object

@@ -340,13 +340,6 @@ namespace Android.Widget
         }
     }
 
-    public class ScrollView : FrameLayout
-    {
-        public ScrollView(Context context, IAttributeSet attrs) : base(context, attrs)
-        {
-        }
-    }
-
     public class TextView : View
     {
         public TextView(Context context, IAttributeSet attrs) : base(context, attrs)
