@@ -123,6 +123,11 @@ namespace ZenleLinController.Tests
             Assert.True(loaded.Enabled);
             Assert.Equal(638400000000000000, loaded.Ticks);
             Assert.Equal(1, loaded.BroadcastID);
+
+            // An alarm of a bridge since deleted is not loaded, so the bridge's list still works.
+            Alarm.LoadAlarmData(new Alarm(8, 0, Days("0000001"), 6, new[] { true, true, true, true }, "-1", "Rainbow", new Bridge("99aabbccddee", "127.0.0.5", "Deleted"), true).SaveAlarmData());
+            Assert.Same(loaded, Assert.Single(Globals.ListOfAlarms.AlarmsByBridge(_bridge)));
+            Assert.Single(Globals.ListOfAlarms);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Net;
 using System.Net.Sockets;
 using Mi_LightPCL;
@@ -107,6 +108,38 @@ namespace ZenleLinController.Tests
             }
 
             Assert.Equal(expected, _socket.ReceiveAll());
+        }
+
+        [Fact]
+        public void ModeButtonPausesBetweenItsSteps()
+        {
+            Globals.ListOfBridges.Add(_bridge);
+            CustomModes.BridgeIndexSelected = 0;
+            Globals.LastZoneSelected = ZoneID.Two;
+            Stopwatch watch = Stopwatch.StartNew();
+
+            CustomModes.SetMode(Modes.Mode.WhiteFlash);
+
+            // Three pauses of 25 ms: after the zone's on, and before each of the two disco steps.
+            Assert.InRange(watch.ElapsedMilliseconds, 70, 5000);
+            Assert.Equal("470055 470055 400155 470055 4D0055 470055 4D0055", _socket.ReceiveAll());
+            Globals.LastZoneSelected = ZoneID.All;
+        }
+
+        [Theory]
+        [InlineData("Lights On", 350, 3)]          // three ons 50 ms apart, then 200 ms
+        [InlineData("Lights Fade On", 10450, 104)] // and 101 brightness steps 100 ms apart
+        public void AlarmActivationPausesBetweenItsCommands(string mode, int milliseconds, int commands)
+        {
+            var alarm = new Alarm(7, 0, new bool[7], 0, new[] { true, true, true, true }, "-1", mode, _bridge, true);
+            Stopwatch watch = Stopwatch.StartNew();
+
+            alarm.Activate();
+
+            Assert.InRange(watch.ElapsedMilliseconds, milliseconds - 50, milliseconds + 5000);
+            string[] sent = _socket.ReceiveAll().Split(' ');
+            Assert.Equal(commands, sent.Length);
+            Assert.Equal(new[] { "420055", "420055", "420055" }, sent[..3]);
         }
 
         [Theory]

@@ -76,7 +76,7 @@ public class Bridge
     /// <summary>
     /// Relay mode sends only the first two bytes of a command, as four hex digits, in a text line
     /// to the shared TCP client; otherwise the full command goes by UDP to the bridge's port 8899.
-    /// Any exception here is discarded.
+    /// Each socket call is waited for, so commands leave in order; any exception here is discarded.
     /// </summary>
     protected internal void Send(byte[] dataPassed)
     {
@@ -104,14 +104,14 @@ public class Bridge
                 string dataToSend = string.Format("APP#{0}#CMD#{1}\n", sendMACID, dataPassed[0].ToString("x2") + dataPassed[1].ToString("x2"));
 
                 var encodedString = System.Text.Encoding.UTF8.GetBytes(dataToSend);
-                Globals.TCPClient.WriteStream.WriteAsync(encodedString, 0, encodedString.Length);
+                Globals.TCPClient.WriteStream.WriteAsync(encodedString, 0, encodedString.Length).Wait();
             }
             else //udpclient
             {
                 // The same socket client is reused for every send, so changing IP takes effect on
                 // the next call.
-                this._udpClient.ConnectAsync(this.IP, 8899);
-                this._udpClient.SendAsync(dataPassed);
+                this._udpClient.ConnectAsync(this.IP, 8899).Wait();
+                this._udpClient.SendAsync(dataPassed).Wait();
             }
 
         }

@@ -82,9 +82,9 @@ namespace Mi_LightPCL
         }
 
         /// <summary>
-        /// Task.Delay is never awaited in this method, so none of the pauses take effect and the
-        /// commands go out one after another. If Zones contains no false value, one broadcast to
-        /// ZoneID.All covers every zone; otherwise each selected zone is handled in turn.
+        /// Each Task.Delay is waited for, so the bridge gets a pause between the commands. If Zones
+        /// contains no false value, one broadcast to ZoneID.All covers every zone; otherwise each
+        /// selected zone is handled in turn.
         /// </summary>
         public void Activate()
         {
@@ -97,10 +97,10 @@ namespace Mi_LightPCL
                     for (int i = 0; i < 3; i++)
                     {
                         Bridge.PowerOn(ZoneID.All);
-                        Task.Delay(50);
+                        Task.Delay(50).Wait();
                     }
                 }
-                Task.Delay(200);
+                Task.Delay(200).Wait();
                 SetMode(ZoneID.All, Mode);
             }
             else //If a zone that is not a part of the broadcast is triggered then the trigger doesnt acutally work
@@ -136,13 +136,13 @@ namespace Mi_LightPCL
                             for (int j = 0; j < 3; j++)
                             {
                                 Bridge.PowerOn(currentZone);
-                                Task.Delay(50);
+                                Task.Delay(50).Wait();
                             }
                         }
-                        Task.Delay(200);
+                        Task.Delay(200).Wait();
                         SetMode(currentZone, Mode);
                     }
-                    Task.Delay(100);
+                    Task.Delay(100).Wait();
                 }
             }
         }
@@ -238,12 +238,12 @@ namespace Mi_LightPCL
                     break;
 
                 case Modes.ModeForAlarm.LightsFadeOn:
-                    // Sends 101 steps from 0 to 100. The delays are not awaited, so the fade is as
-                    // quick as the sends.
+                    // Sends 101 steps from 0 to 100, one every 100 ms, so the fade takes ten
+                    // seconds.
                     for (int brightness = 0; brightness <= 100; brightness++) //Fade up to full brightness
                     {
                         Bridge.Zones.setbrightness(brightness);
-                        Task.Delay(100);
+                        Task.Delay(100).Wait();
                     }
                     break;
 
@@ -253,7 +253,7 @@ namespace Mi_LightPCL
                     for (int i = 100; i >= 0; i--) //Fade lights off, then power lamp off completely
                     {
                         Bridge.Zones.setbrightness(i);
-                        Task.Delay(100);
+                        Task.Delay(100).Wait();
                     }
                     Bridge.PowerOff(ZoneIDPassed);
                     break;
@@ -273,11 +273,11 @@ namespace Mi_LightPCL
         {
             int waitTime = 25;
             Bridge.PowerOn(ZoneIDPassed);
-            Task.Delay(waitTime);
+            Task.Delay(waitTime).Wait();
             Bridge.Zones.setcolour(ZoneIDPassed, 1);
             for (int i = 0; i < repeat; i++)
             {
-                Task.Delay(waitTime);
+                Task.Delay(waitTime).Wait();
                 Bridge.DiscoMode(ZoneIDPassed);
             }
         }
@@ -350,8 +350,12 @@ namespace Mi_LightPCL
             string Ringtone = StringsPassed.Find(o => o.Contains("SONGID|")).Split('|')[1];
             string Mode = StringsPassed.Find(o => o.Contains("MODE|")).Split('|')[1];
             int DayOfWeek = int.Parse(StringsPassed.Find(o => o.Contains("DAYOFWEEK|")).Split('|')[1]);
-            // Returns null when no bridge has the saved MAC, and the alarm keeps that null bridge.
+            // Returns null when no bridge has the saved MAC (it was deleted): the alarm is not loaded.
             Bridge BridgePassed = Globals.ListOfBridges.GetBridgeFromMAC(StringsPassed.Find(o => o.Contains("BRIDGE|")).Split('|')[1]);
+            if (BridgePassed == null)
+            {
+                return;
+            }
             bool EnabledPassed = StringsPassed.Find(o => o.Contains("ENABLED|")).Split('|')[1] == "True";
             int BroadcastIDPassed = int.Parse(StringsPassed.Find(o => o.Contains("BROADCASTID|")).Split('|')[1]);
             Alarm newAlarm = Globals.ListOfAlarms.AddOrdered(new Alarm(Hour, Minute, Days, DayOfWeek, Zones, Ringtone, Mode, BridgePassed, EnabledPassed));

@@ -11,7 +11,7 @@ namespace Mi_LightPCL
     {
         public List<Alarm> AlarmsByBridge(Bridge bridgePassed)
         {
-            // Throws if any stored alarm has a null Bridge, which LoadAlarmData can produce.
+            // Throws if any stored alarm has a null Bridge.
             return this.Where(o => o.Bridge.MACID == bridgePassed.MACID).ToList();
         }
 
@@ -65,8 +65,8 @@ namespace Mi_LightPCL
         }
 
         /// <summary>
-        /// Each alarm with ID 0 gets the smallest positive ID not taken. assignedIDs is not updated
-        /// inside the loop, so two new alarms added in the same pass can get the same ID.
+        /// Each alarm with ID 0 gets the smallest positive ID not taken, including the IDs given out
+        /// earlier in the same pass.
         /// </summary>
         public void AssignBroadcastIDs() //Assigns a broadcast ID - Needs To Start At 1
         {
@@ -89,6 +89,7 @@ namespace Mi_LightPCL
 
                 }
                 alarm.BroadcastID = x;
+                assignedIDs.Add(x);
             }
         }
 

@@ -12,18 +12,18 @@ namespace Mi_LightPCL
         public static int BridgeIndexSelected;
         
         /// <summary>
-        /// The Task.Delay calls are not awaited, so they do not pause. Colour 1 sets a common
-        /// start, then 'repeat' DiscoMode steps pick the effect.
+        /// Each Task.Delay is waited for, so the bridge gets a pause between steps. Colour 1 sets a
+        /// common start, then 'repeat' DiscoMode steps pick the effect.
         /// </summary>
         private static void ChangeMode(int repeat)
         {
             int waitTime = 25;
                 Globals.ListOfBridges[BridgeIndexSelected].PowerOn(Globals.LastZoneSelected);
-                Task.Delay(waitTime);
+                Task.Delay(waitTime).Wait();
                 Globals.ListOfBridges[BridgeIndexSelected].Zones.setcolour(Globals.LastZoneSelected, 1);
                 for (int x = 0; x < repeat; x++)
                 {
-                    Task.Delay(waitTime);
+                    Task.Delay(waitTime).Wait();
                     Globals.ListOfBridges[BridgeIndexSelected].DiscoMode(Globals.LastZoneSelected);
                 }
         }

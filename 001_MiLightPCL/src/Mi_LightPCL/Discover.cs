@@ -106,6 +106,9 @@ namespace Mi_LightPCL
                     
                 }
                 await Task.Delay(2000);
+                // Listening stops before the lists are compared, so no reply adds to BridgesFound
+                // while it is read.
+                await receiver.StopListeningAsync();
                 foreach (Bridge found in Globals.ListOfBridges)
                 {
                     Bridge compared = BridgesFound.GetBridgeFromMAC(found.MACID);
@@ -128,7 +131,6 @@ namespace Mi_LightPCL
                     }
                 }
 
-                await receiver.StopListeningAsync();
                 return dataSetChanged;
             }
             catch (Exception ex) { return false; }
@@ -171,10 +173,9 @@ namespace Mi_LightPCL
                 for (int i=0;i<5;i++)
                 {
                     await Globals.TCPClient.WriteStream.WriteAsync(MacAddress, 0, MacAddress.Length);
-                    await Globals.TCPClient.ReadStream.ReadAsync(Buffer, 0, Buffer.Length);
-                    // The whole buffer is decoded, so bytes left over from an earlier read can
-                    // still match "ST#1".
-                    var returnString = System.Text.Encoding.UTF8.GetString(Buffer, 0, Buffer.Length);
+                    int read = await Globals.TCPClient.ReadStream.ReadAsync(Buffer, 0, Buffer.Length);
+                    // Only the bytes this read took are decoded, so an earlier reply cannot match.
+                    var returnString = System.Text.Encoding.UTF8.GetString(Buffer, 0, read);
                     if (returnString.Contains("ST#1"))
                     {
                         if (found.Connected != Bridge.ConnectedState.mobile)
