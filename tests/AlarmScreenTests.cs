@@ -72,6 +72,10 @@ namespace ZenleLinController.Tests
                 device.Run("alarms");
                 device.WaitFor("0: " + at.ToString("ddd yyyy-MM-dd HH:mm") + " AlarmReceiver \"Alarm Activation\"");
 
+                // A touch just left of twelve on both rings sets 00:00.
+                AddAlarm(device, 359, 359);
+                Assert.Contains(device.Screen(), o => o.Contains("TextViewTime TextView \"00:00\""));
+
                 device.Quit();
                 device.Lines.Clear();
                 OpenAlarmTab(device);
@@ -111,8 +115,80 @@ namespace ZenleLinController.Tests
                 device.WaitFor("toast: Alarm Set For");
                 device.Run("alarms");
                 device.WaitFor("alarms: 1");
-                // The alarm screen's last discovery pass holds port 48899 for 2 s after it began.
-                Thread.Sleep(2000);
+
+                // Leaving the alarm screen by back, with neither button, ends its discovery too.
+                device.Lines.Clear();
+                device.Run("fire 0");
+                device.WaitFor("4D 00 55 disco mode");
+                device.Run("back");
+                Thread.Sleep(6000);
+                device.Lines.Clear();
+                Thread.Sleep(5000);
+                Assert.DoesNotContain(device.Lines, o => o.Contains("Link_Wi-Fi"));
+            }
+        }
+
+        /// <summary>Adds an alarm on Sundays for zone 2, touching the clock's rings at those angles.</summary>
+        static void AddAlarm(AppDevice device, double hourDegrees, double minuteDegrees)
+        {
+            device.Lines.Clear();
+            device.Run("tap AddAlarmButton");
+            device.WaitFor("dialog: Dialog_Alarm");
+            device.Run("tap buttonSunday");
+            device.Run("tap buttonZoneTwo");
+            device.Run(ClockTouch(hourDegrees, 100));
+            device.Run(ClockTouch(minuteDegrees, 150));
+            device.Run("tap buttonAccept");
+            device.WaitFor("toast: Alarm Set For");
+        }
+
+        [Fact]
+        public void EditingAnAlarmMovesItsScheduleToTheNewTime()
+        {
+            using (AppDevice device = OpenAlarmTab())
+            {
+                // The first of two alarms deleted: the second keeps broadcast ID 2, its edit takes 1.
+                AddAlarm(device, 3 * 15, 0);
+                AddAlarm(device, 6 * 15, 0);
+                device.Run("tap ImageView_Delete 0");
+                device.WaitFor("dialog: Dialog_Confirmation");
+                device.Run("tap buttonAccept");
+                device.WaitFor("toast: Alarm Deleted");
+
+                device.Lines.Clear();
+                device.Run("tap ImageView_Edit 0");
+                device.WaitFor("dialog: Dialog_Alarm");
+                device.Run(ClockTouch(8 * 15, 100));
+                device.Run("tap buttonAccept");
+                device.WaitFor("toast: Alarm Set For");
+                device.Lines.Clear();
+                device.Run("alarms");
+                device.WaitFor("alarms: 1");
+                Assert.Contains(device.Lines, o => o.Contains(" 08:00 AlarmReceiver"));
+            }
+        }
+
+        [Fact]
+        public void AnAlarmOfADeletedBridgeSaysSoAndItsButtonsStillWork()
+        {
+            using (AppDevice device = OpenAlarmTab())
+            {
+                AddAlarm(device, 6 * 15, 0);
+                device.Run("back");
+                device.Run("tap BridgeList_SettingButton");
+                device.WaitFor("activity: Activity_Editor");
+                device.Run("tap BridgeEditor_DeleteButton");
+                device.WaitFor("dialog: Dialog_Confirmation");
+                device.Run("tap buttonAccept");
+                device.WaitFor("toast: Controller Deleted");
+
+                device.Lines.Clear();
+                device.Run("fire 0");
+                device.WaitFor("toast: Controller could not be found");
+                device.Run("tap Button_LightsOff_Alarm");
+                device.Run("tap button2");
+                device.WaitFor("media: stop");
+                Assert.DoesNotContain(device.Lines, o => o.StartsWith("crash:") || o.StartsWith("error:"));
             }
         }
     }

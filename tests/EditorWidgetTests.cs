@@ -96,6 +96,9 @@ namespace ZenleLinController.Tests
                 device.Run("widget resize 1 250 250");
                 Step(device, "widget show 1", "widget 1: widget_threebythree");
                 Assert.Contains(device.Lines, o => o.Contains("wdiget_configuration_device_name TextView \"zenlelin_A1B2C3\""));
+                // A later update of the linked widget (a reboot, its period) keeps its controls.
+                device.Run("widget update 1");
+                Step(device, "widget show 1", "widget 1: widget_threebythree");
                 Assert.Contains(device.Lines, o => o.Contains("wdiget_configuration_ZoneAll TextView \"All\" color=#FFFFFFFF"));
 
                 Step(device, "widget tap 1 widget_Night_Mode", "all night");
@@ -202,19 +205,24 @@ namespace ZenleLinController.Tests
                 Directory.CreateDirectory(media);
                 File.WriteAllBytes(Path.Combine(media, "Birdsong.mp3"), new byte[16]);
                 File.WriteAllBytes(Path.Combine(media, "Rain.mp3"), new byte[16]);
-                Environment.SetEnvironmentVariable("MEDIA_DIR", media);
+                System.Environment.SetEnvironmentVariable("MEDIA_DIR", media);
                 try
                 {
                     device.Start();
                     var connection = new Connection();
                     Host.ApplicationContext.BindService(new Intent(Host.ApplicationContext, typeof(Service_Audio)), connection, Bind.AutoCreate);
                     Assert.True(connection.Connected.Wait(5000));
-                    Host.Invoke(() => ((ServiceBinder)connection.Binder).GetService().PlaySong(2));
+                    Service_Audio service = ((ServiceBinder)connection.Binder).GetService();
+                    Host.Invoke(() => service.PlaySong(2));
                     device.WaitFor("media: play Rain");
+                    // An ID with no file is skipped, and the next song plays after the one before.
+                    Host.Invoke(() => service.PlaySong(9));
+                    Host.Invoke(() => service.PlaySong(1));
+                    device.WaitFor("media: play Birdsong");
                 }
                 finally
                 {
-                    Environment.SetEnvironmentVariable("MEDIA_DIR", null);
+                    System.Environment.SetEnvironmentVariable("MEDIA_DIR", null);
                 }
             }
         }

@@ -168,6 +168,18 @@ namespace ZenleLinController.Tests
                 device.Run("tap BridgeList_SettingButton 1");
                 device.WaitFor("activity: Activity_Editor");
                 Assert.Contains(device.Screen(), o => o.Contains("BridgeEditor_Name EditText \"" + Name(Gone) + "\""));
+
+                // Back to the list, away and back again while its poll sleeps: one poll runs, not two
+                // (a pass is 10 broadcasts and lasts over 4 s).
+                device.Run("back");
+                device.Lines.Clear();
+                device.Run("child listview_bridges 0 0");
+                device.WaitFor("activity: Activity_Controller");
+                device.Run("back");
+                Thread.Sleep(3000);
+                device.Lines.Clear();
+                Thread.Sleep(12000);
+                Assert.InRange(device.Lines.Count(o => o.Contains("Link_Wi-Fi")), 10, 30);
             }
         }
     }

@@ -41,8 +41,8 @@ namespace ZenleLin_Controller_Droid
 		Discover discover = new Discover();
 
 		/// <summary>
-		/// Both flags are cleared by either button and polled by the worker loops, which stop on
-		/// their next check.
+		/// Both flags are cleared by either button or when the activity is destroyed, and polled by
+		/// the worker loops, which stop on their next check.
 		/// </summary>
 		bool runUpdateBridges = true;
 		bool CheckConnections = true;
@@ -90,27 +90,51 @@ namespace ZenleLin_Controller_Droid
 			}
 		}
 
+		protected override void OnDestroy()
+		{
+			base.OnDestroy();
+
+			// Leaving by back or home ends the discovery loop and the wait for the bridge too, and
+			// frees the player.
+			runUpdateBridges = false;
+			CheckConnections = false;
+			if (player != null)
+			{
+				player.Release();
+			}
+		}
+
 		void LightsOffButton_Click(object sender, EventArgs e)
 		{
 			// Stops the discovery loop and the wait for the bridge, so a later connection cannot
 			// switch the lights back on.
 			runUpdateBridges = false;
 			CheckConnections = false;
-			BridgeSelected.PowerOff(ZoneID.All);
+			if (BridgeSelected != null)
+			{
+				BridgeSelected.PowerOff(ZoneID.All);
+			}
 		}
 
 		void AlarmOffButton_Click(object sender, EventArgs e)
 		{
 			runUpdateBridges = false;
 			CheckConnections = false;
-			// Assumes ActivateAlarm has already created the player; pressing this first would hit
-			// a null player.
-			player.Stop();
+			// ActivateAlarm may not have created the player yet; it then does not start it, as the
+			// activity is finishing.
+			if (player != null)
+			{
+				player.Stop();
+			}
 
 			// Load info from disk in case it has changed
 			Globals_Android.LoadAlarms(this);
-			// In case it was a one-time event, we need to disable it.
-			Globals_Android.SetAlarm(Globals.ListOfAlarms.FindAlarm(new Alarm(HourSelected, MinuteSelected, BridgeSelected)), this, BridgeSelected);
+			// In case it was a one-time event, we need to disable it. An alarm whose bridge was
+			// deleted is no longer kept, so there is nothing to set again.
+			if (BridgeSelected != null)
+			{
+				Globals_Android.SetAlarm(Globals.ListOfAlarms.FindAlarm(new Alarm(HourSelected, MinuteSelected, BridgeSelected)), this, BridgeSelected);
+			}
 			// Save any changes to the Alarm
 			Globals_Android.SaveAlarms(this);
 
@@ -198,7 +222,10 @@ namespace ZenleLin_Controller_Droid
 				// Omitting this will result in MediaPlayer in an invalid
 				// state when trying to call player.Stop()
 				player.Prepare();
-				player.Start();
+				if (!IsFinishing)
+				{
+					player.Start();
+				}
 			}
 			catch (Exception E)
 			{

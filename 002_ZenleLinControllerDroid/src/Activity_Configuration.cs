@@ -154,14 +154,12 @@ namespace ZenleLin_Controller_Droid
 
                             mListView.Adapter = null;
 
-                            ThreadPool.QueueUserWorkItem(Connect =>
+                            // The search goes through the bridge, so it starts once the phone
+                            // has joined the bridge.
+                            ThreadPool.QueueUserWorkItem(async Connect =>
                             {
-                                ConnectToBridge(bridgeSsid);
-                            });
-
-                            ThreadPool.QueueUserWorkItem(Search =>
-                            {
-                                SearchConnections();
+                                await ConnectToBridge(bridgeSsid);
+                                await SearchConnections();
                             });
 
                             RefreshButton.Visibility = ViewStates.Visible;
@@ -307,6 +305,18 @@ namespace ZenleLin_Controller_Droid
                 {
                     UnregisterReceiver(mWifiChangeScanReceiver);
                 }
+            }
+            catch { }
+        }
+
+        protected override void OnDestroy()
+        {
+            base.OnDestroy();
+
+            // OnPause leaves the network-change receiver registered in the bridge stage.
+            try
+            {
+                UnregisterReceiver(mWifiChangeScanReceiver);
             }
             catch { }
         }
@@ -569,10 +579,11 @@ namespace ZenleLin_Controller_Droid
 
                         // The delay lets a Set from an earlier connection land before the wait.
                         // WaitOne caps the wait at 10 s, and Reset clears any Set that arrives
-                        // late.
+                        // late. The wait runs on a pool thread, so a caller on the UI thread stays
+                        // free to take the connect broadcast.
                         await Task.Delay(1000);
 
-                        WifiConnectionEstablished.WaitOne(10000);
+                        await Task.Run(() => WifiConnectionEstablished.WaitOne(10000));
 
                         WifiConnectionEstablished.Reset();
 
@@ -600,7 +611,7 @@ namespace ZenleLin_Controller_Droid
 
                     await Task.Delay(1000);
 
-                    WifiConnectionEstablished.WaitOne(10000);
+                    await Task.Run(() => WifiConnectionEstablished.WaitOne(10000));
 
                     WifiConnectionEstablished.Reset();
 

@@ -63,7 +63,8 @@ namespace ZenleLin_Controller_Droid
             BridgeSelected = Globals.ListOfBridges.GetBridgeFromIndex(BridgeIndexSelected);
 
             // The rest of OnCreate dereferences BridgeSelected, so this branch must return before
-            // any view setup. Returning without SetContentView leaves every view field null.
+            // any view setup. Returning without SetContentView leaves every view field null, so the
+            // screen is finished.
             if (BridgeSelected == null)
             {
                 //its returning null thus it doesnt exist. Or something went wrong
@@ -71,6 +72,7 @@ namespace ZenleLin_Controller_Droid
 
                 Intent intent = new Intent(this, typeof(Activity_Main));
                 StartActivity(intent);
+                Finish();
                 return;
             }
 
@@ -563,9 +565,10 @@ namespace ZenleLin_Controller_Droid
             AlarmDialog.DialogConfirmed += delegate
             {
                 // The enabled state is captured before the old alarm is removed, because the
-                // replacement alarm is scheduled only if the original was active.
+                // replacement alarm keeps it and is scheduled only if the original was active.
                 bool wasEnabled = AlarmPassed.Enabled;
-                //delete the old one
+                //delete the old one, and its scheduled broadcast with it
+                CancelAlarm(AlarmPassed);
                 Globals.ListOfAlarms.Remove(AlarmPassed);
 
                 //Add the new one
@@ -578,7 +581,7 @@ namespace ZenleLin_Controller_Droid
                     listOfSongs[AlarmDialog.MusicSelector.SelectedItemPosition].ID.ToString(),
                     Modes.ListOfModesForAlarm[AlarmDialog.ModeSelector.SelectedItemPosition],
                     BridgeSelected,
-                    true);
+                    wasEnabled);
 
                 // AddOrdered keeps the list sorted. Positions in the adapter depend on this order.
                 Globals.ListOfAlarms.AddOrdered(NewAlarm);

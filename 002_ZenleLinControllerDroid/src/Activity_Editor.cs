@@ -21,6 +21,7 @@ namespace ZenleLin_Controller_Droid
         int BridgeIndexSelected;
         Bridge BridgeSelected;
         ImageView photoViewer;
+        string cameraFilePath;
 
         protected override void OnCreate(Bundle savedInstanceState)
         {
@@ -36,6 +37,7 @@ namespace ZenleLin_Controller_Droid
             {
                 var newintent = new Intent(this, typeof(Activity_Main));
                 StartActivity(newintent);
+                Finish();
                 return;
             }
 
@@ -92,8 +94,8 @@ namespace ZenleLin_Controller_Droid
                 Intent intent = new Intent();
                 intent.SetType("image/*");
                 intent.SetAction(Intent.ActionPick);
-                // Request code 0 is the gallery pick and 1 is the camera; OnActivityResult treats
-                // both the same way.
+                // Request code 0 is the gallery pick and 1 is the camera; OnActivityResult finds the
+                // pick's file from its data URI and the camera's in cameraFilePath.
                 StartActivityForResult(Intent.CreateChooser(intent, "Select photo"), 0);
             };
             //Camera Button
@@ -101,6 +103,9 @@ namespace ZenleLin_Controller_Droid
             btnCamera.Click += delegate
             {
                 Intent intent = new Intent(MediaStore.ActionImageCapture);
+                // Without an output file the camera hands back no file, only a thumbnail.
+                cameraFilePath = System.IO.Path.Combine(GetExternalFilesDir(Android.OS.Environment.DirectoryPictures).AbsolutePath, BridgeSelected.MACID + ".jpg");
+                intent.PutExtra(MediaStore.ExtraOutput, Android.Net.Uri.FromFile(new Java.IO.File(cameraFilePath)));
                 StartActivityForResult(intent, 1);
             };
             //Delete Controller Button
@@ -140,6 +145,8 @@ namespace ZenleLin_Controller_Droid
 
                     var newintent = new Intent(this, typeof(Activity_Main));
                     StartActivity(newintent);
+                    // The deleted controller's editor must not come back with back.
+                    Finish();
                     return;
                 };
                 ConfirmDialog.DialogCancelled += delegate
@@ -154,9 +161,9 @@ namespace ZenleLin_Controller_Droid
         {
             base.OnActivityResult(requestCode, resultCode, data);
             // A cancelled pick or one with no data URI falls to the error toast.
-            if (resultCode == Result.Ok && data.Data != null)
+            if (resultCode == Result.Ok && (requestCode == 1 || data.Data != null))
             {
-                string FilePath = Globals_Android.GetFilePathFromData(this, data);
+                string FilePath = (requestCode == 1) ? cameraFilePath : Globals_Android.GetFilePathFromData(this, data);
                 if (FilePath != null) {
                     photoViewer.SetImageBitmap(Globals_Android.GetBitmapFromFilePath(FilePath,
                          300, 300));

@@ -27,6 +27,7 @@ namespace ZenleLin_Controller_Droid
         Adapter_BridgeList adapter;
         Button AddControllerButton;
         bool runUpdateBridges = true;
+        int pollRuns = 0;
 
         Discover discover = new Discover();
 
@@ -119,12 +120,14 @@ namespace ZenleLin_Controller_Droid
         {
             bool resetBridges = true;
             // OnPause, or opening the controller, setup or shop screens, clears this flag to end
-            // the loop. Setting it here lets a resumed activity start polling again.
+            // the loop. Setting it here lets a resumed activity start polling again; a loop of an
+            // earlier resume still in one of its sleeps then sees a newer run and ends.
             runUpdateBridges = true;
+            int run = ++pollRuns;
             // The first poll waits 2 seconds after OnResume.
             System.Threading.Thread.Sleep(2000);
 
-            while (runUpdateBridges)
+            while (runUpdateBridges && run == pollRuns)
             {
 
                 try

@@ -32,10 +32,10 @@ namespace ZenleLin_Controller_Droid
 		}
 		public override View GetView(int position, View convertView, ViewGroup parent)
 		{
-			View view = convertView;
+			// A recycled convertView would keep another alarm's texts and click handlers, which are
+			// bound only when a row is inflated, so every row is inflated anew.
+			View view = null;
 
-			// Text and click handlers are bound only when a row is inflated; a recycled
-			// convertView is returned unchanged and keeps its old position and contents.
 			if (view == null)
 			{
 				// create a new view from the layout

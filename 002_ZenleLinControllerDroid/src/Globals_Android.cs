@@ -158,6 +158,7 @@ namespace ZenleLin_Controller_Droid
 					}
 					while (cursor.MoveToNext());
 				}
+				cursor.Close();
 			}
 			// Both entries go to the front with "Random" inserted last, so the list starts Random
 			// (-1), None (-2), then the device's songs; these negative IDs never clash with media

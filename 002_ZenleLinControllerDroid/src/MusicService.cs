@@ -33,6 +33,12 @@ namespace ZenleLin_Controller_Droid
             initMusicPlayer();
         }
 
+        public override void OnDestroy()
+        {
+            base.OnDestroy();
+            player.Release();
+        }
+
         //initialize the music player
         public void initMusicPlayer()
         {
@@ -58,6 +64,8 @@ namespace ZenleLin_Controller_Droid
         {
             Android.Net.Uri trackUri = ContentUris.WithAppendedId(
                 MediaStore.Audio.Media.ExternalContentUri, songID);
+            // Back to idle first: a player that has played or prepared a song takes no new source.
+            player.Reset();
             try
             {
                 player.SetDataSource(ApplicationContext, trackUri);
@@ -65,9 +73,9 @@ namespace ZenleLin_Controller_Droid
             catch (System.Exception e)
             {
                 System.Console.WriteLine(e.Message);
+                return;
             }
-            // PrepareAsync runs even when SetDataSource failed; playback starts only from
-            // OnPrepared.
+            // Playback starts only from OnPrepared.
             player.PrepareAsync();
         }
         public void OnCompletion(MediaPlayer mp)

@@ -244,6 +244,14 @@ namespace ZenleLin_Controller_Droid
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
         }
 
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+            // OnDetachedFromWindow frees the icons and only OnMeasure decodes them, so a view that
+            // is attached again is measured again before it is drawn.
+            RequestLayout();
+        }
+
         protected override void OnDetachedFromWindow()
         {
             //Free the bitmaps held in memory

@@ -299,8 +299,8 @@ namespace ZenleLin_Controller_Droid
                 touchAngle = touchAngle < 0 ? 0 : touchAngle;
 
                 // Snaps to the nearest minute: 100 degrees gives round(16.67) = 17, so 102. A
-                // touch just left of 12 (e.g. 358) rounds to 360, which reads as minute 60.
-                MinuteProgress = (int)Math.Round(touchAngle / MinuteSegmentAngle) * MinuteSegmentAngle; //Minute segments are 6 degrees each
+                // touch just left of 12 (e.g. 358) rounds to 360, which is minute 0 again.
+                MinuteProgress = (int)Math.Round(touchAngle / MinuteSegmentAngle) * MinuteSegmentAngle % 360; //Minute segments are 6 degrees each
                 updateThumbPosition(); //Updates thumb for animation
 
             }
@@ -310,8 +310,8 @@ namespace ZenleLin_Controller_Droid
                 touchAngle = touchAngle < 0 ? 0 : touchAngle;
 
                 // Snaps to the nearest hour: 100 degrees gives round(6.67) = 7, so 105. From about
-                // 352.5 degrees up it rounds to 360, which reads as hour 24.
-                HourProgress = (int)Math.Round(touchAngle / HourSegmentAngle) * HourSegmentAngle; //Hour segments are 15 degrees each
+                // 352.5 degrees up it rounds to 360, which is hour 0 again.
+                HourProgress = (int)Math.Round(touchAngle / HourSegmentAngle) * HourSegmentAngle % 360; //Hour segments are 15 degrees each
                 updateThumbPosition(); //Updates thumb
 
             }

@@ -128,8 +128,8 @@ namespace ZenleLin_Controller_Droid
 
             float density = context.Resources.DisplayMetrics.Density;
 
-            int ArcColor = Resource.Color.arc_bgGray; //Sets up stroke colors
-            int ProgressColor = Resource.Color.arc_ProgressGray;
+            int ArcColor = ContextCompat.GetColor(context, Resource.Color.arc_bgGray); //Sets up stroke colors
+            int ProgressColor = ContextCompat.GetColor(context, Resource.Color.arc_ProgressGray);
 
 
             int Halfheight = 0; //Defines bounds of Thumb
@@ -140,16 +140,16 @@ namespace ZenleLin_Controller_Droid
 
             ProgressWidth = (int)(ProgressWidth * density); //Width of progress arc
 
+            Halfheight = Thumb.IntrinsicHeight / 2; //Finds width and height of thumb
+            Halfwidth = Thumb.IntrinsicWidth / 2;
+
+            // Centred on the origin so that the canvas translation in OnDraw puts the thumb's
+            // centre on the arc.
+            Thumb.SetBounds(-Halfwidth, -Halfheight, Halfwidth, Halfheight); //Sets bounds to probale smallest dimension
+
             if (attrs != null) //If context attributes exists
             {
                 TypedArray a = context.ObtainStyledAttributes(attrs, Resource.Styleable.SeekArc, defStyle, 0); //Create array to store all seekbars attributes
-
-                Halfheight = Thumb.IntrinsicHeight / 2; //Finds width and height of thumb
-                Halfwidth = Thumb.IntrinsicWidth / 2;
-
-                // Centred on the origin so that the canvas translation in OnDraw puts the thumb's
-                // centre on the arc.
-                Thumb.SetBounds(-Halfwidth, -Halfheight, Halfwidth, Halfheight); //Sets bounds to probale smallest dimension
 
                 Max = a.GetInteger(Resource.Styleable.SeekArc_max, Max); //Sets maximum progress
                 Progress = a.GetInteger(Resource.Styleable.SeekArc_progress, Progress); //Sets progress
@@ -196,7 +196,7 @@ namespace ZenleLin_Controller_Droid
             ArcPaint.Alpha = (DrawColorGradient == true) ? 255 : 45; //Arc opacity of 100% if gradient, other
 
             // ProgressPaint is created only here. When DrawProgress is false it stays null, and
-            // the draw and measure paths check the flag before using it.
+            // the draw and measure paths and the setters check the flag before using it.
             if (DrawProgress) //If progress stroke is on
             {
                 ProgressPaint = new Paint(); //Do the same conversion as Thumb and Arc but for Progress
@@ -557,7 +557,10 @@ namespace ZenleLin_Controller_Droid
         public void setProgressWidth(int mProgressWidth)
         {
             ProgressWidth = mProgressWidth;
-            ProgressPaint.StrokeWidth = mProgressWidth;
+            if (DrawProgress)
+            {
+                ProgressPaint.StrokeWidth = mProgressWidth;
+            }
         }
 
         public int getArcWidth()
@@ -626,12 +629,18 @@ namespace ZenleLin_Controller_Droid
             if (RoundedEdges)
             {
                 ArcPaint.StrokeCap = Paint.Cap.Round;
-                ProgressPaint.StrokeCap = Paint.Cap.Round;
+                if (DrawProgress)
+                {
+                    ProgressPaint.StrokeCap = Paint.Cap.Round;
+                }
             }
             else
             {
                 ArcPaint.StrokeCap = Paint.Cap.Square;
-                ProgressPaint.StrokeCap = Paint.Cap.Square;
+                if (DrawProgress)
+                {
+                    ProgressPaint.StrokeCap = Paint.Cap.Square;
+                }
             }
         }
 
@@ -691,7 +700,10 @@ namespace ZenleLin_Controller_Droid
         {
             Color Progress = Color.FromArgb(color);
 
-            ProgressPaint.Color = AndroidColor.Argb(Progress.A, Progress.R, Progress.G, Progress.B);
+            if (DrawProgress)
+            {
+                ProgressPaint.Color = AndroidColor.Argb(Progress.A, Progress.R, Progress.G, Progress.B);
+            }
             Invalidate();
         }
 

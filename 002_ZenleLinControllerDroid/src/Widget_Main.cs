@@ -20,11 +20,12 @@ namespace ZenleLin_Controller_Droid
             foreach (int appWidgetId in appWidgetIds)
             {
                 // On the first update every instance gets only the setup layout with a single
-                // button; the full control layout is built later by UpdateWidget once a bridge is
-                // linked.
+                // button; the full control layout is built by UpdateWidget once a bridge is
+                // linked, and again on every later update of a linked widget.
                 RemoteViews remoteViews = new RemoteViews(context.PackageName, Resource.Layout.widget_configuration);                
                 remoteViews.SetOnClickPendingIntent(Resource.Id.wdiget_configuration_open, getPendingSelfIntent(context, appWidgetId, "WidgetConfigurationRequest"));
                 appWidgetManager.UpdateAppWidget(appWidgetId, remoteViews);
+                UpdateWidget(context, appWidgetManager, appWidgetId);
             }            
         }
 

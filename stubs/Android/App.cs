@@ -89,6 +89,11 @@ namespace Android.OS
 {
     public enum BuildVersionCodes { Lollipop = 21, M = 23 }
 
+    public static class Environment
+    {
+        public const string DirectoryPictures = "Pictures";
+    }
+
     public static class Build
     {
         public static class VERSION
@@ -477,6 +482,12 @@ namespace Android.Content
             return SharedPreferences.Get(name);
         }
 
+        /// <summary>The app's folder of that type on the shared storage, under the data folder; made if missing.</summary>
+        public Java.IO.File GetExternalFilesDir(string type)
+        {
+            return new Java.IO.File(Directory.CreateDirectory(Path.Combine(Host.DataFolder, "external", type ?? "")).FullName);
+        }
+
         public Android.Content.Res.TypedArray ObtainStyledAttributes(IAttributeSet set, int[] attrs, int defStyleAttr, int defStyleRes)
         {
             return new Android.Content.Res.TypedArray(set, attrs);
@@ -640,6 +651,7 @@ namespace Android.App
         internal View Content;
         internal readonly List<DialogFragment> Dialogs = new List<DialogFragment>();
         public int RequestCode { get; private set; } = -1;
+        public Intent RequestIntent { get; private set; }
 
         public Activity()
         {
@@ -777,6 +789,7 @@ namespace Android.App
         public void StartActivityForResult(Intent intent, int requestCode)
         {
             RequestCode = requestCode;
+            RequestIntent = intent;
             Host.Post(() =>
             {
                 if (Resumed)
@@ -821,6 +834,10 @@ namespace Android.App
     public abstract class Service : Context
     {
         public virtual void OnCreate()
+        {
+        }
+
+        public virtual void OnDestroy()
         {
         }
 

@@ -1,5 +1,5 @@
-// Stand-in for the Java types of the Android host (Java.Lang, Java.Util) that the app calls, on
-// System.DateTime and System.Math.
+// Stand-in for the Java types of the Android host (Java.Lang, Java.IO, Java.Util) that the app calls,
+// on System.DateTime, System.Math and System.IO.
 using System;
 
 namespace Java.Lang
@@ -44,6 +44,15 @@ namespace Java.Lang
 
 namespace Java.IO
 {
+    public class File : Java.Lang.Object
+    {
+        public File(string pathname)
+        {
+            AbsolutePath = System.IO.Path.GetFullPath(pathname);
+        }
+
+        public string AbsolutePath { get; }
+    }
 }
 
 namespace Java.Net

@@ -27,6 +27,11 @@ namespace Android.Net
             return new Uri(uriString);
         }
 
+        public static Uri FromFile(Java.IO.File file)
+        {
+            return new Uri("file://" + file.AbsolutePath);
+        }
+
         public override string ToString()
         {
             return Text;
@@ -103,7 +108,8 @@ namespace Android.Net.Wifi
 
     /// <summary>
     /// The Wi-Fi radio: scan results come from WIFI_SCAN (comma-separated SSIDs); enabling a network
-    /// in range connects to it and sends the connected broadcast; one out of range sends nothing.
+    /// in range joins it, which takes a phone's radio a moment, then sends the connected broadcast;
+    /// one out of range sends nothing.
     /// </summary>
     public class WifiManager : Java.Lang.Object
     {
@@ -114,6 +120,7 @@ namespace Android.Net.Wifi
 
         readonly List<WifiConfiguration> Configured = new List<WifiConfiguration>();
         int NextNetworkId = 1;
+        const int JoinMilliseconds = 1500;
 
         public bool SetWifiEnabled(bool enabled)
         {
@@ -126,7 +133,7 @@ namespace Android.Net.Wifi
             return true;
         }
 
-        public IList<ScanResult> ScanResults => (Environment.GetEnvironmentVariable("WIFI_SCAN") ?? "")
+        public IList<ScanResult> ScanResults => (System.Environment.GetEnvironmentVariable("WIFI_SCAN") ?? "")
             .Split(',', StringSplitOptions.RemoveEmptyEntries).Select(o => new ScanResult { Ssid = o.Trim() }).ToList();
 
         public IList<WifiConfiguration> ConfiguredNetworks
@@ -177,10 +184,13 @@ namespace Android.Net.Wifi
                 Host.Print("wifi: cannot join " + ssid);
                 return true;
             }
-            Host.Print("wifi: connected " + ssid);
             var intent = new Intent(NetworkStateChangedAction);
             intent.PutExtra(Android.Net.ConnectivityManager.ExtraNetworkInfo, new Android.Net.NetworkInfo(Android.Net.ConnectivityType.Wifi, Android.Net.NetworkInfo.State.Connected, ssid));
-            new Context().SendBroadcast(intent);
+            System.Threading.Tasks.Task.Delay(JoinMilliseconds).ContinueWith(o =>
+            {
+                Host.Print("wifi: connected " + ssid);
+                new Context().SendBroadcast(intent);
+            });
             return true;
         }
     }
@@ -241,6 +251,7 @@ namespace Android.Provider
     public static class MediaStore
     {
         public const string ActionImageCapture = "android.media.action.IMAGE_CAPTURE";
+        public const string ExtraOutput = "output";
 
         public static class Audio
         {
@@ -285,7 +296,7 @@ namespace Android.Provider
 
         public static List<string> Songs()
         {
-            string folder = Environment.GetEnvironmentVariable("MEDIA_DIR");
+            string folder = System.Environment.GetEnvironmentVariable("MEDIA_DIR");
             return folder != null && Directory.Exists(folder) ? Directory.GetFiles(folder).OrderBy(o => Path.GetFileName(o), StringComparer.Ordinal).ToList() : new List<string>();
         }
 
@@ -322,7 +333,10 @@ namespace Android.Media
 
     public enum MediaError { Unknown = 1 }
 
-    /// <summary>Plays by printing: `media: play TITLE` and `media: stop`.</summary>
+    /// <summary>
+    /// Plays by printing: `media: play TITLE` and `media: stop`. As on a device, a source is taken only
+    /// when idle (new or reset), and preparing needs one.
+    /// </summary>
     public class MediaPlayer : Java.Lang.Object
     {
         public interface IOnPreparedListener
@@ -342,19 +356,22 @@ namespace Android.Media
 
         string Title;
         IOnPreparedListener PreparedListener;
-        IOnErrorListener ErrorListener;
 
         public void SetAudioStreamType(Stream streamtype)
         {
         }
 
         public void SetOnPreparedListener(IOnPreparedListener listener) { PreparedListener = listener; }
-        public void SetOnErrorListener(IOnErrorListener listener) { ErrorListener = listener; }
+        public void SetOnErrorListener(IOnErrorListener listener) { }
         public void SetOnCompletionListener(IOnCompletionListener listener) { }
 
         /// <summary>Fails, as on a device, for a URI with no file behind it.</summary>
         public void SetDataSource(Context context, Android.Net.Uri uri)
         {
+            if (Title != null)
+            {
+                throw new InvalidOperationException("setDataSource called in a state other than idle");
+            }
             string file = Android.Provider.MediaStore.File(uri);
             if (file == null || !System.IO.File.Exists(file))
             {
@@ -375,10 +392,19 @@ namespace Android.Media
         {
             if (Title == null)
             {
-                ErrorListener?.OnError(this, MediaError.Unknown, 0);
-                return;
+                throw new InvalidOperationException("prepareAsync called in state idle");
             }
             PreparedListener?.OnPrepared(this);
+        }
+
+        public void Reset()
+        {
+            Title = null;
+        }
+
+        public void Release()
+        {
+            Title = null;
         }
 
         public void Start()

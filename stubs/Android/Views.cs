@@ -193,7 +193,16 @@ namespace Android.Views
         {
         }
 
+        protected virtual void OnAttachedToWindow()
+        {
+        }
+
         protected virtual void OnDetachedFromWindow()
+        {
+        }
+
+        /// <summary>Each view is measured once when it is inflated and never detached here: no later pass to ask for.</summary>
+        public void RequestLayout()
         {
         }
 

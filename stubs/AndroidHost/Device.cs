@@ -122,7 +122,17 @@ namespace AndroidHost
                     break;
                 case "result":
                     Activity waiting = Host.Activities.LastOrDefault(o => o.RequestCode >= 0) ?? throw new InvalidOperationException("nothing waits for a result");
-                    if (words[1] == "ok")
+                    if (words[1] == "ok" && waiting.RequestIntent.Action == Android.Provider.MediaStore.ActionImageCapture)
+                    {
+                        // The camera writes its photo to the output file it was given, and hands back no data URI.
+                        var output = (Android.Net.Uri)waiting.RequestIntent.GetParcelableExtra(Android.Provider.MediaStore.ExtraOutput);
+                        if (output != null)
+                        {
+                            System.IO.File.Copy(line.Trim().Substring(10), output.ToString().Substring("file://".Length), true);
+                        }
+                        waiting.DeliverResult(Result.Ok, new Intent());
+                    }
+                    else if (words[1] == "ok")
                     {
                         waiting.DeliverResult(Result.Ok, new Intent { Data = Android.Provider.MediaStore.AddImage(line.Trim().Substring(10)) });
                     }
@@ -311,6 +321,10 @@ namespace AndroidHost
                 case "show":
                     Host.Idle();
                     ShowWidget(int.Parse(words[2]));
+                    break;
+                case "update":
+                    // The system's update of a widget, as after a reboot or on its period.
+                    SendToProvider(AppWidgetManager.ActionAppwidgetUpdate, int.Parse(words[2]));
                     break;
                 case "tap":
                     PendingIntent pendingIntent = null;
