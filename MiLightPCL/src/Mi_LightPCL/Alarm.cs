@@ -319,10 +319,9 @@ namespace Mi_LightPCL
             return StringsToSave;
         }
         /// <summary>
-        /// Finds each line by substring match, so key order does not matter. "DAYOFWEEK|" also
-        /// contains "DAY"-free keys, but "MODE|" is checked before nothing else with that text, and
-        /// the keys need to stay unique as substrings. If a required key is missing, Find returns
-        /// null and the method throws. The BROADCASTID value is parsed but not used, because
+        /// Finds each line by substring match, so key order does not matter, and no key may occur
+        /// inside another key's line. If a required key is missing, Find returns null and the
+        /// method throws. The BROADCASTID value is parsed but not used, because
         /// AddOrdered gives out new IDs. A ringtone or mode containing '|' gets cut at the first
         /// bar.
         /// </summary>
@@ -392,7 +391,7 @@ namespace Mi_LightPCL
 
             if (daysSelected == 6) //All but one day
             {
-                return GetDayExlcuded();
+                return GetDayExcluded();
             }
 
             if (daysSelected == 5 && Days[0] == false && Days[6] == false) //Weekdays Mondays to Fridays
@@ -462,7 +461,7 @@ namespace Mi_LightPCL
             return string.Format("{0} and {1}", daysList[0], daysList[1]);
         }
 
-        public string GetDayExlcuded()
+        public string GetDayExcluded()
         {
             for (int i = 0; i < 7; i++)
             {

@@ -24,7 +24,6 @@ namespace Mi_LightPCL
             {
                 if (usingWifi == true)
                 {
-                    Discover discover = new Discover();
                     await Discover.UDPClients();
                 }
                 else
@@ -46,7 +45,6 @@ namespace Mi_LightPCL
             var receiver = new UdpSocketReceiver();
             receiver.MessageReceived += (sender, args) =>
             {
-                string from = string.Format("{0}:{1}", args.RemoteAddress, args.RemotePort);
                 var s = Encoding.UTF8.GetString(args.ByteData, 0, args.ByteData.Length);
                 // A reply must start with a dotted IPv4 address followed by a comma, and must
                 // contain a 12-character alphanumeric ID further on.

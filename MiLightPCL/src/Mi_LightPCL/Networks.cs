@@ -66,7 +66,6 @@ namespace Mi_LightPCL
                 await Task.Delay(100);
                 await client.SendToAsync(BridgeCommands.SetSSID(ssid), Globals.SetupAddress, 48899);
                 await Task.Delay(100);
-                BridgeCommands.SetPasswordSecure(securityType, Password);
                 if (securityType.Contains("NONE"))
                 {
                     await client.SendToAsync(BridgeCommands.SetPasswordOpen, Globals.SetupAddress, 48899);
@@ -106,7 +105,6 @@ namespace Mi_LightPCL
 
         private static void OnLinkMessageReceived(object sender, UdpSocketMessageReceivedEventArgs args)
         {
-            string from = string.Format("{0}:{1}", args.RemoteAddress, args.RemotePort);
             var s = Encoding.UTF8.GetString(args.ByteData, 0, args.ByteData.Length);
             // "+ERR=-4" is the reply that is taken to mean the password was rejected.
             if (s.Contains("+ERR=-4"))
@@ -182,7 +180,7 @@ namespace Mi_LightPCL
                 {
                     // Rows with fewer than five fields or a signal that is not a number are
                     // skipped.
-                    var items = line.Split(new string[] { ",", "," }, StringSplitOptions.RemoveEmptyEntries);
+                    var items = line.Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
                     if (items.Length < 5)
                     {
                         continue;
