@@ -139,7 +139,7 @@ namespace ZenleLin_Controller_Droid
 			Globals_Android.SaveAlarms(this);
 
 			// FinishAndRemoveTask exists from API 21; older versions can only finish the activity.
-			if ((int)Android.OS.Build.VERSION.SdkInt >= 21)
+			if (Android.OS.Build.VERSION.SdkInt >= BuildVersionCodes.Lollipop)
 			{
 				FinishAndRemoveTask();
 			}
@@ -168,10 +168,10 @@ namespace ZenleLin_Controller_Droid
 
 			// Any value other than exactly "True" (including a missing extra) counts as off.
 			Zones = new bool[4];
-			Zones[0] = extras.GetString("Zone1") == "True" ? true : false;
-			Zones[1] = extras.GetString("Zone2") == "True" ? true : false;
-			Zones[2] = extras.GetString("Zone3") == "True" ? true : false;
-			Zones[3] = extras.GetString("Zone4") == "True" ? true : false;
+			Zones[0] = extras.GetString("Zone1") == "True";
+			Zones[1] = extras.GetString("Zone2") == "True";
+			Zones[2] = extras.GetString("Zone3") == "True";
+			Zones[3] = extras.GetString("Zone4") == "True";
 
 
 			// -1 means pick a random song from the device library.

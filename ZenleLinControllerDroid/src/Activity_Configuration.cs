@@ -181,7 +181,7 @@ namespace ZenleLin_Controller_Droid
                         {
                             // Indexes Networks.ListOfNetworks, the same list handed to the adapter
                             // by SearchConnections, so the position lines up with the visible row.
-                            string ssid = (Networks.ListOfNetworks[e.Position].SSID);
+                            string ssid = Networks.ListOfNetworks[e.Position].SSID;
                             string securityType = Networks.ListOfNetworks[e.Position].SecurityType;
 
                             if (Networks.ListOfNetworks[e.Position].Secure)
@@ -526,9 +526,7 @@ namespace ZenleLin_Controller_Droid
             // The list is refreshed after every try, even a failed one.
             while (!SearchSuccessful && timeElapsed < 5000)
             {
-                bool result = await Networks.SearchBridgeConnections();
-
-                SearchSuccessful = result;
+                SearchSuccessful = await Networks.SearchBridgeConnections();
 
                 if (SearchSuccessful == true)
                 {
@@ -747,7 +745,7 @@ namespace ZenleLin_Controller_Droid
 
                         // An empty SSID means nothing is being waited on. Matching uses Contains,
                         // so the quoted ExtraInfo still matches a plain ssid.
-                        if (SSID != "" && wifiSsid.ToString().Contains(SSID) && state == NetworkInfo.State.Connected)
+                        if (SSID != "" && wifiSsid.Contains(SSID) && state == NetworkInfo.State.Connected)
                         {
                             WifiConnectionEstablished.Set();
                         }

@@ -107,15 +107,15 @@ namespace ZenleLin_Controller_Droid
             ZoneSelector = FindViewById<LinearLayout>(Resource.Id.ZoneSelector);
 
             ZoneButtonAll = FindViewById<Button>(Resource.Id.ZoneButtonAll);
-            ZoneButtonAll.Click += (o, e) => { ChangeSelectedIndex(ZoneID.All); };
+            ZoneButtonAll.Click += (o, e) => { ChangeSelectedZone(ZoneID.All); };
             ZoneButton1 = FindViewById<Button>(Resource.Id.ZoneButton1);
-            ZoneButton1.Click += (o, e) => { ChangeSelectedIndex(ZoneID.One); };
+            ZoneButton1.Click += (o, e) => { ChangeSelectedZone(ZoneID.One); };
             ZoneButton2 = FindViewById<Button>(Resource.Id.ZoneButton2);
-            ZoneButton2.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Two); };
+            ZoneButton2.Click += (o, e) => { ChangeSelectedZone(ZoneID.Two); };
             ZoneButton3 = FindViewById<Button>(Resource.Id.ZoneButton3);
-            ZoneButton3.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Three); };
+            ZoneButton3.Click += (o, e) => { ChangeSelectedZone(ZoneID.Three); };
             ZoneButton4 = FindViewById<Button>(Resource.Id.ZoneButton4);
-            ZoneButton4.Click += (o, e) => { ChangeSelectedIndex(ZoneID.Four); };
+            ZoneButton4.Click += (o, e) => { ChangeSelectedZone(ZoneID.Four); };
 
             // Reads indexes 0 to 3, so ZoneNames must hold at least four entries when it is not
             // null. When it is null, the buttons keep their layout text.
@@ -191,7 +191,7 @@ namespace ZenleLin_Controller_Droid
         }
 
         // Curved Seek Bar Event Listeners
-        public void onProgressChanged(View_CurvedSeekbar seekBar, int progress, bool froUser)
+        public void onProgressChanged(View_CurvedSeekbar seekBar, int progress, bool fromUser)
         {
             // Only the brightness bar is checked. Any other seek bar that uses this listener is
             // treated as the colour bar.
@@ -212,7 +212,7 @@ namespace ZenleLin_Controller_Droid
             BridgeSelected.Zones.PowerOn(Globals.LastZoneSelected);
         }
 
-        public void onStopTrackingTouch(View_CurvedSeekbar seekBar, int progress, bool froUser)
+        public void onStopTrackingTouch(View_CurvedSeekbar seekBar, int progress, bool fromUser)
         {
             if (seekBar == BrightnessSeekBar)
             {
@@ -231,7 +231,7 @@ namespace ZenleLin_Controller_Droid
         /// Sets the zone that all later commands target and highlights exactly one zone button. A
         /// ZoneID not listed here changes nothing.
         /// </summary>
-        public void ChangeSelectedIndex(ZoneID zoneSelected)
+        public void ChangeSelectedZone(ZoneID zoneSelected)
         {        
             switch (zoneSelected)
             {

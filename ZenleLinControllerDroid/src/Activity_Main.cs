@@ -307,34 +307,34 @@ namespace ZenleLin_Controller_Droid
             storeList.Show(ftx, "dialog fragment");
             storeList.ListClicked += (obj, ev) =>
             {
-                var uri = new Intent();
+                var intent = new Intent();
                 // Each case must match its entry's position in ListItems. An unmatched position
                 // starts an empty Intent.
                 switch (ev.Position)
                 {
                     case 0:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.lampoutlet.example"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.lampoutlet.example"));
                         break;
                     case 1:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.homeware-direct.example/search?q=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.homeware-direct.example/search?q=zenlelin"));
                         break;
                     case 2:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.co.uk/s/ref=nb_sb_noss?url=me%3DSELLER_ID&field-keywords=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.co.uk/s/ref=nb_sb_noss?url=me%3DSELLER_ID&field-keywords=zenlelin"));
                         break;
                     case 3:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.amazon.fr/s/ref=nb_sb_noss/278-5790299-8328308?__mk_fr_FR=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.amazon.fr/s/ref=nb_sb_noss/278-5790299-8328308?__mk_fr_FR=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
                         break;
                     case 4:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.amazon.it/s/ref=nb_sb_noss?__mk_it_IT=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("http://www.amazon.it/s/ref=nb_sb_noss?__mk_it_IT=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
                         break;
                     case 5:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.de/s/ref=nb_sb_noss/276-1592251-9638940?__mk_de_DE=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.de/s/ref=nb_sb_noss/276-1592251-9638940?__mk_de_DE=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
                         break;
                     case 6:
-                        uri = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.es/s/ref=nb_sb_noss?__mk_es_ES=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
+                        intent = new Intent(Intent.ActionView, Android.Net.Uri.Parse("https://www.amazon.es/s/ref=nb_sb_noss?__mk_es_ES=%C3%85M%C3%85%C5%BD%C3%95%C3%91&url=me%3DSELLER_ID&field-keywords=zenlelin"));
                         break;
                 }
-                StartActivity(uri);
+                StartActivity(intent);
             };
         }
 

@@ -44,11 +44,11 @@ namespace ZenleLin_Controller_Droid
 				view.FindViewById<TextView>(Resource.Id.TextViewTime).Text = Alarms[position].GetTimeToDisplay();
 				TextView DaysView = view.FindViewById<TextView>(Resource.Id.TextViewDays);
 				// Set days text
-				string DaysID = Alarms[position].GetDaysForListView();
-				if (DaysID == "Mo, Tu, We, Th, Fr, Sa, Su")
+				string DaysText = Alarms[position].GetDaysForListView();
+				if (DaysText == "Mo, Tu, We, Th, Fr, Sa, Su")
 				{
 					// Format weekdays
-					SpannableString str = new SpannableString(DaysID);
+					SpannableString str = new SpannableString(DaysText);
 
 					// With 7 days, span starts are 0,4,8,...,24; the last span covers characters
 					// 24-25 ("Su").
@@ -84,7 +84,7 @@ namespace ZenleLin_Controller_Droid
 				else
 				{
 					// just set text to the days of the alarm, without any formatting.
-					DaysView.Text = DaysID;
+					DaysView.Text = DaysText;
 				}
 				// Do this so that the scrolling continues in android lists that have links in them.
 				DaysView.Focusable = false;
@@ -112,19 +112,19 @@ namespace ZenleLin_Controller_Droid
 			return view;
 		}
 
-		internal void RaiseEditButtonPressed(int PostionPassed)
+		internal void RaiseEditButtonPressed(int PositionPassed)
 		{
 			if (this.EditButtonPressed != null)
 			{
-				this.EditButtonPressed(this, PostionPassed);
+				this.EditButtonPressed(this, PositionPassed);
 			}
 		}
 
-		internal void RaiseDeleteButtonPressed(int PostionPassed)
+		internal void RaiseDeleteButtonPressed(int PositionPassed)
 		{
 			if (this.DeleteButtonPressed != null)
 			{
-				this.DeleteButtonPressed(this, PostionPassed);
+				this.DeleteButtonPressed(this, PositionPassed);
 			}
 		}
 

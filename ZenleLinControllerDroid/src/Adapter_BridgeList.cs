@@ -39,17 +39,13 @@ namespace ZenleLin_Controller_Droid
 
         public override View GetChildView(int groupPosition, int childPosition, bool isLastChild, View convertView, ViewGroup parent)
         {
-            View view = convertView;
             // A fresh view is always inflated, so the click handler added below never piles up on
             // a recycled view.
-            view = Context.LayoutInflater.Inflate(Resource.Layout.BridgeList_Children, null, false);
+            View view = Context.LayoutInflater.Inflate(Resource.Layout.BridgeList_Children, null, false);
             GetChildViewHelper(groupPosition, childPosition);
             //Add an Alpha for OffLine
             LinearLayout ITEM = view.FindViewById<LinearLayout>(Resource.Id.BridgeList_ChildView_Item);
             ITEM.Alpha = (groupPosition == 0) ? 1 : 0.5f;
-
-            int online = GetChildrenCount(0);
-            int offline = GetChildrenCount(1);
 
             // Positions index a list sorted online first then by name, so offline children start
             // after the online count. Example: 3 online, offline child 1 maps to sorted index 4.
@@ -83,11 +79,11 @@ namespace ZenleLin_Controller_Droid
             imageView.Alpha = (groupPosition == 0) ? 1 : 0.5f;
             if (listPosition != -1 && Globals.ListOfBridges[listPosition].ImageID != "")
             {
-                Bitmap test = Globals_Android.GetBitmapFromFilePath(Globals.ListOfBridges[listPosition].ImageID, 
+                Bitmap bitmap = Globals_Android.GetBitmapFromFilePath(Globals.ListOfBridges[listPosition].ImageID, 
                     150, 150);
-                if (test != null)
+                if (bitmap != null)
                 {
-                    imageView.SetImageBitmap(test);
+                    imageView.SetImageBitmap(bitmap);
                 }
             }
             else

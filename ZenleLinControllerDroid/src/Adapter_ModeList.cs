@@ -36,7 +36,7 @@ namespace ZenleLin_Controller_Droid
 				view = this.Inflater.Inflate(Resource.Layout.Listview_ModeItem, null);
 				// The closed spinner adds a "Mode: " prefix; the drop-down rows show the bare
 				// name.
-				view.FindViewById<TextView>(Resource.Id.textViewModeItemTitle).Text = ("Mode: " + Modes.ListOfModesForAlarm[position]).ToString();
+				view.FindViewById<TextView>(Resource.Id.textViewModeItemTitle).Text = "Mode: " + Modes.ListOfModesForAlarm[position];
 			}
 			return view;
 		}
@@ -44,7 +44,7 @@ namespace ZenleLin_Controller_Droid
 		public override View GetDropDownView(int position, View convertView, ViewGroup parent)
 		{
 			View view = this.Inflater.Inflate(Resource.Layout.Listview_ModeItem_Expanded, null);
-			view.FindViewById<TextView>(Resource.Id.textViewModeItemTitle).Text = (Modes.ListOfModesForAlarm[position]).ToString();
+			view.FindViewById<TextView>(Resource.Id.textViewModeItemTitle).Text = Modes.ListOfModesForAlarm[position];
 			return view;
 		}
 	}

@@ -52,9 +52,8 @@ namespace ZenleLin_Controller_Droid
 
         public override View GetDropDownView(int position, View convertView, ViewGroup parent)
         {
-            View view = convertView;
 			// A new view is inflated on every call, so convertView is never reused.
-			view	  = this.Inflater.Inflate(Resource.Layout.Listview_SongItem_Expanded, null);
+			View view = this.Inflater.Inflate(Resource.Layout.Listview_SongItem_Expanded, null);
 			view.FindViewById<TextView>(Resource.Id.textViewSongItemTitle).Text = Songs[position].Title;
             // The artist line is filled only when artist or album is non-empty; otherwise it keeps
             // the layout's text.

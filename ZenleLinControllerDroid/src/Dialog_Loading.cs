@@ -27,8 +27,8 @@ namespace ZenleLin_Controller_Droid
 			if (context != null)
 			{
 				Animation newAnim = AnimationUtils.LoadAnimation(context, Resource.Animation.anim_spinner);
-				ImageView droid = view.FindViewById<ImageView>(Resource.Id.imageView1);
-				droid.StartAnimation(newAnim);
+				ImageView spinnerImage = view.FindViewById<ImageView>(Resource.Id.imageView1);
+				spinnerImage.StartAnimation(newAnim);
 			}
 
 			// Now that it's all setup, remove the default title

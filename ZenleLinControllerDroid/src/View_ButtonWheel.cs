@@ -124,28 +124,28 @@ namespace ZenleLin_Controller_Droid
                 int angle = startAngle + mSweepAngle / 2;
                 // Icons sit at the middle angle of their segment on the centre radius. Example:
                 // segment 0 has its middle at 30 degrees.
-                int offsetIconX = (int)((double)mCenterRadius * System.Math.Cos(Java.Lang.Math.ToRadians(angle)));
-                int offsetIconY = (int)((double)mCenterRadius * System.Math.Sin(Java.Lang.Math.ToRadians(angle)));
+                int offsetIconX = (int)(mCenterRadius * System.Math.Cos(Java.Lang.Math.ToRadians(angle)));
+                int offsetIconY = (int)(mCenterRadius * System.Math.Sin(Java.Lang.Math.ToRadians(angle)));
 
                 switch (i)
                 {
                     case 0:
-                        canvas.DrawBitmap(mPlusIcon, (float)(mWidth / 2 + offsetIconX - mPlusIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mPlusIcon.Height / 2), null);
+                        canvas.DrawBitmap(mPlusIcon, mWidth / 2 + offsetIconX - mPlusIcon.Width / 2, mHeight / 2 + offsetIconY - mPlusIcon.Height / 2, null);
                         break;
                     case 1:
-                        canvas.DrawBitmap(mModeIcon, (float)(mWidth / 2 + offsetIconX - mModeIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mModeIcon.Height / 2), null);
+                        canvas.DrawBitmap(mModeIcon, mWidth / 2 + offsetIconX - mModeIcon.Width / 2, mHeight / 2 + offsetIconY - mModeIcon.Height / 2, null);
                         break;
                     case 2:
-                        canvas.DrawBitmap(mMinusIcon, (float)(mWidth / 2 + offsetIconX - mMinusIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mMinusIcon.Height / 2), null);
+                        canvas.DrawBitmap(mMinusIcon, mWidth / 2 + offsetIconX - mMinusIcon.Width / 2, mHeight / 2 + offsetIconY - mMinusIcon.Height / 2, null);
                         break;
                     case 3:
-                        canvas.DrawBitmap(mOnIcon, (float)(mWidth / 2 + offsetIconX - mOnIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mOnIcon.Height / 2), null);
+                        canvas.DrawBitmap(mOnIcon, mWidth / 2 + offsetIconX - mOnIcon.Width / 2, mHeight / 2 + offsetIconY - mOnIcon.Height / 2, null);
                         break;
                     case 4:
-                        canvas.DrawBitmap(mNightIcon, (float)(mWidth / 2 + offsetIconX - mNightIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mNightIcon.Height / 2), null);
+                        canvas.DrawBitmap(mNightIcon, mWidth / 2 + offsetIconX - mNightIcon.Width / 2, mHeight / 2 + offsetIconY - mNightIcon.Height / 2, null);
                         break;
                     case 5:
-                        canvas.DrawBitmap(mOffIcon, (float)(mWidth / 2 + offsetIconX - mOffIcon.Width / 2), (float)(mHeight / 2 + offsetIconY - mOffIcon.Height / 2), null);
+                        canvas.DrawBitmap(mOffIcon, mWidth / 2 + offsetIconX - mOffIcon.Width / 2, mHeight / 2 + offsetIconY - mOffIcon.Height / 2, null);
                         break;
                 }
             }
@@ -303,9 +303,9 @@ namespace ZenleLin_Controller_Droid
                 y -= this.Height / 2;
 
                 //Point originIn View Coord
-                double testNum = System.Math.Sqrt(x * x + y * y);
+                double distance = System.Math.Sqrt(x * x + y * y);
                 //make sure we are in the circular window
-                if (testNum < mInnerRadius || testNum > mOuterRadius)
+                if (distance < mInnerRadius || distance > mOuterRadius)
                 {
                     mButtonSelected = ButtonSelected.none;
                     ButtonStateChanged();

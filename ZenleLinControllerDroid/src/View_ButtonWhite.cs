@@ -30,8 +30,8 @@ namespace ZenleLin_Controller_Droid
         {
             int width = MeasureSpec.GetSize(heightMeasureSpec);
             int height = MeasureSpec.GetSize(widthMeasureSpec);
-            int radius = (int) (Java.Lang.Math.Min(width, height)*0.2f);
-            SetMeasuredDimension(radius, radius);
+            int size = (int) (Java.Lang.Math.Min(width, height)*0.2f);
+            SetMeasuredDimension(size, size);
         }
     }
 }

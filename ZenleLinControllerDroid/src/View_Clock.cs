@@ -131,14 +131,14 @@ namespace ZenleLin_Controller_Droid
             int HourPadd = (int)(ViewSize * HourPadding + ArcPaint.StrokeWidth); //Makes radius smaller by multiplier + thickness of dial
             int MinutePadd = (int)(ViewSize * MinutePadding + ArcPaint.StrokeWidth); //ArcPaint Stroke ensures circumference fits on screen
 
-            int HourPassed = ViewSize - HourPadd; //Diameter of dial
-            int MinutePassed = ViewSize - MinutePadd;
+            int HourDiameter = ViewSize - HourPadd; //Diameter of dial
+            int MinuteDiameter = ViewSize - MinutePadd;
 
             // HourPadding is larger than MinutePadding, so the hour ring is the inner one. For
             // ViewSize 1000: hour diameter 1000 - 352 = 648, radius 324; minute diameter 1000 -
             // 102 = 898, radius 449.
-            HourRadius = HourPassed / 2; //Radius of dial
-            MinuteRadius = MinutePassed / 2;
+            HourRadius = HourDiameter / 2; //Radius of dial
+            MinuteRadius = MinuteDiameter / 2;
 
             // Touches at or beyond the midpoint between the rings (386 in the example) move the
             // minute ring, nearer ones the hour ring. The 250 px dead zone is a fixed pixel
@@ -147,15 +147,15 @@ namespace ZenleLin_Controller_Droid
             HourTouchRadius = (HourRadius + MinuteRadius) / 2; //Sets up touch point between two dials
             IgnoreTouchRadius = MinuteRadius - 250; //Touch point where nothing can be touched
 
-            // Despite the names, WidthDifference is the top edge and HeightDifference the left
-            // edge of each square, which keeps the rings centred when the view is not square.
-            int WidthDifference = height / 2 - HourRadius; //Calculates top left of dial to start circumference
-            int HeightDifference = width / 2 - HourRadius;
-            HourRect.Set(HeightDifference, WidthDifference, HeightDifference + HourPassed, WidthDifference + HourPassed); //Sets bounds of outer dial(HourDial)
+            // The top and left edge of each square keep the rings centred when the view is not
+            // square.
+            int DialTop = height / 2 - HourRadius; //Calculates top left of dial to start circumference
+            int DialLeft = width / 2 - HourRadius;
+            HourRect.Set(DialLeft, DialTop, DialLeft + HourDiameter, DialTop + HourDiameter); //Sets bounds of outer dial(HourDial)
 
-            WidthDifference = height / 2 - MinuteRadius;
-            HeightDifference = width / 2 - MinuteRadius;
-            MinuteRect.Set(HeightDifference, WidthDifference, HeightDifference + MinutePassed, WidthDifference + MinutePassed); //and inner dial (MinuteDial)
+            DialTop = height / 2 - MinuteRadius;
+            DialLeft = width / 2 - MinuteRadius;
+            MinuteRect.Set(DialLeft, DialTop, DialLeft + MinuteDiameter, DialTop + MinuteDiameter); //and inner dial (MinuteDial)
 
             // Must run after the radii are set, because the thumb positions scale by them.
             updateThumbPosition(); //Position of thumb currently
@@ -173,13 +173,13 @@ namespace ZenleLin_Controller_Droid
                 TextPaint.TextSize = TextSizeLarge * 2; //Big text in folding middle section
                 // TimeSpan normalises overflow: hour progress 360 (24) becomes a one-day span and
                 // prints as 00, and minute progress 360 (60) rolls into the next hour.
-                TimeSpan net = new TimeSpan(HourProgress / HourSegmentAngle, MinuteProgress / MinuteSegmentAngle, 0); //Creates timespan such that HH:mm can be output
-                canvas.DrawText(net.ToString(@"hh\:mm"), TranslateX, TranslateY + TextPaint.TextSize / 2, TextPaint); //Gets written at effective middle of screen
+                TimeSpan time = new TimeSpan(HourProgress / HourSegmentAngle, MinuteProgress / MinuteSegmentAngle, 0); //Creates timespan such that HH:mm can be output
+                canvas.DrawText(time.ToString(@"hh\:mm"), TranslateX, TranslateY + TextPaint.TextSize / 2, TextPaint); //Gets written at effective middle of screen
             }
 
             //They are drawn in the shape of arcs
-            canvas.DrawArc(HourRect, 0, 360, false, ArcPaint); //Draws hour dial
-            canvas.DrawArc(MinuteRect, 0, 360, false, ArcPaint); //Draws minute dial
+            canvas.DrawArc(HourRect, StartAngle, SweepAngle, false, ArcPaint); //Draws hour dial
+            canvas.DrawArc(MinuteRect, StartAngle, SweepAngle, false, ArcPaint); //Draws minute dial
 
             for (int i = 0; i < 24; i++) //Loops through 24 hours
             {
@@ -245,7 +245,6 @@ namespace ZenleLin_Controller_Droid
                 return false;
             }
 
-            MotionEvent.ActionToString(e.Action);
             switch (e.Action)
             {
                 // Down returns false inside the dead zone, and Android then delivers no further
@@ -281,7 +280,7 @@ namespace ZenleLin_Controller_Droid
             float xPos = e.GetX() - TranslateX;
             float yPos = e.GetY() - TranslateY;
 
-            float distanceFromCentre = (float)Math.Sqrt((double)(xPos * xPos + yPos * yPos)); //Distance from point to centre
+            float distanceFromCentre = (float)Math.Sqrt(xPos * xPos + yPos * yPos); //Distance from point to centre
 
             // Inside the dead zone nothing changes and the event is not consumed.
             if (distanceFromCentre < IgnoreTouchRadius)
@@ -328,12 +327,12 @@ namespace ZenleLin_Controller_Droid
         private void updateThumbPosition()
         {
             //Gets two thumbs
-            int DialEnd = HourProgress + 90;
+            int HourDial = HourProgress + 90;
             int MinuteDial = MinuteProgress + 90;
 
             //Updates thumb position to match stroke so it is always overlapping
-            HourThumbXPos = (int)(HourRadius * Math.Cos(Java.Lang.Math.ToRadians(DialEnd)));
-            HourThumbYPos = (int)(HourRadius * Math.Sin(Java.Lang.Math.ToRadians(DialEnd)));
+            HourThumbXPos = (int)(HourRadius * Math.Cos(Java.Lang.Math.ToRadians(HourDial)));
+            HourThumbYPos = (int)(HourRadius * Math.Sin(Java.Lang.Math.ToRadians(HourDial)));
 
             MinuteThumbXPos = (int)(MinuteRadius * Math.Cos(Java.Lang.Math.ToRadians(MinuteDial)));
             MinuteThumbYPos = (int)(MinuteRadius * Math.Sin(Java.Lang.Math.ToRadians(MinuteDial)));
@@ -350,13 +349,11 @@ namespace ZenleLin_Controller_Droid
         {
             double touchAngle; //Calculates touch angle
 
-            touchAngle = Java.Lang.Math.ToDegrees((Math.Atan2(yPos, xPos) + Math.PI / 2 - Java.Lang.Math.ToRadians(0))); //Basically converts to 0 being 12 o clock, and a whole circle
+            touchAngle = Java.Lang.Math.ToDegrees((Math.Atan2(yPos, xPos) + Math.PI / 2)); //Basically converts to 0 being 12 o clock, and a whole circle
             if (touchAngle < 0)         //being 360. Smart maths.
             {
                 touchAngle += 360;
             }
-
-            touchAngle -= 0;
 
             return touchAngle;
         }

@@ -40,11 +40,11 @@ namespace ZenleLin_Controller_Droid
         /// </summary>
         public interface OnCurvedSeekBarChangeListener
         {
-            void onProgressChanged(View_CurvedSeekbar seekBar, int progress, bool froUser);
+            void onProgressChanged(View_CurvedSeekbar seekBar, int progress, bool fromUser);
 
             void onStartTrackingTouch(View_CurvedSeekbar seekBar);
 
-            void onStopTrackingTouch(View_CurvedSeekbar seekBar, int progress, bool froUser);
+            void onStopTrackingTouch(View_CurvedSeekbar seekBar, int progress, bool fromUser);
         }
 
 
@@ -266,7 +266,7 @@ namespace ZenleLin_Controller_Droid
             int ViewSize = Math.Min(width, height);
 
             // For ViewSize 1000: a 125 px stroke with the gradient, 25 px without.
-            ArcPaint.StrokeWidth = (DrawColorGradient == true) ? (float)(ViewSize * 0.125f) : (float)(ViewSize * 0.025f); //Thicker stroke for the color dial
+            ArcPaint.StrokeWidth = (DrawColorGradient == true) ? ViewSize * 0.125f : ViewSize * 0.025f; //Thicker stroke for the color dial
             ArcWidth = (int)ArcPaint.StrokeWidth;
 
             if (DrawProgress)
@@ -283,19 +283,17 @@ namespace ZenleLin_Controller_Droid
             // For ViewSize 1000: the gradient ring gets padding 500 + 125 = 625, diameter 375 and
             // radius 187; the brightness ring gets padding 375 + 25 = 400, diameter 600 and radius
             // 300.
-            float ArcPadding = DrawColorGradient ? (float)(ViewSize * 0.5f) : (float)(ViewSize * 0.375f); //Makes padding around arc, a pixel amount depending on if its the clock or bulb dial
-            ArcPadding = (float)(ArcPadding + ArcPaint.StrokeWidth); //Adds thickness to this
+            float ArcPadding = DrawColorGradient ? ViewSize * 0.5f : ViewSize * 0.375f; //Makes padding around arc, a pixel amount depending on if its the clock or bulb dial
+            ArcPadding = ArcPadding + ArcPaint.StrokeWidth; //Adds thickness to this
 
             int ArcDia = ViewSize - (int)ArcPadding; //Diameter = Size - padding
 
             ArcRadius = ArcDia / 2; //Radius = diameter / 2;
 
-            // Despite the names, WidthDifference is the top edge and HeightDifference the left
-            // edge.
-            float WidthDifference = (float)(height / 2 - ArcRadius); //Calculates top left of dial to start circumference
-            float HeightDifference = (float)(width / 2 - ArcRadius);
+            float ArcTop = height / 2 - ArcRadius; //Calculates top left of dial to start circumference
+            float ArcLeft = width / 2 - ArcRadius;
 
-            ArcRect.Set(HeightDifference, WidthDifference, HeightDifference + ArcDia, WidthDifference + ArcDia); //Sets bounds of dial's drawn circumference
+            ArcRect.Set(ArcLeft, ArcTop, ArcLeft + ArcDia, ArcTop + ArcDia); //Sets bounds of dial's drawn circumference
 
             // Computed here as well as in updateThumbPosition because ArcRadius is only known
             // after measuring, and both must use the same formula. The +90, with the subtraction
@@ -318,7 +316,6 @@ namespace ZenleLin_Controller_Droid
                 // While the dial is enabled, this keeps a scrolling parent from taking over the
                 // drag; Up, Cancel and any other action release it.
                 Parent.RequestDisallowInterceptTouchEvent(true);
-                MotionEvent.ActionToString(e.Action);
                 switch (e.Action)
                 {
                     case MotionEventActions.Down:
@@ -433,8 +430,8 @@ namespace ZenleLin_Controller_Droid
         {
             bool ignore = false;
 
-            float xPass = (float)(xPos - TranslateX);
-            float yPass = (float)(yPos - TranslateY);
+            float xPass = xPos - TranslateX;
+            float yPass = yPos - TranslateY;
 
 
             float distanceFromCentre = (float)Math.Sqrt(xPass * xPass + yPass * yPass);
@@ -455,10 +452,10 @@ namespace ZenleLin_Controller_Droid
             // Uses the same trig as the clock, 0 at 12 o'clock rising clockwise, then shifts by
             // rotation and start angle. The result can be negative or beyond SweepAngle, and
             // getProgressForAngle rejects those values.
-            float xPass = (float)(xPos - TranslateX);
-            float yPass = (float)(yPos - TranslateY);
+            float xPass = xPos - TranslateX;
+            float yPass = yPos - TranslateY;
 
-            xPass = (mClockwise) ? (float)(xPass) : (float)(-xPass);
+            xPass = (mClockwise) ? xPass : -xPass;
 
             //math trig
             double touchAngle = Java.Lang.Math.ToDegrees((Math.Atan2(yPass, xPass) + Math.PI / 2 - Java.Lang.Math.ToRadians(ChosenRotation)));
@@ -651,8 +648,8 @@ namespace ZenleLin_Controller_Droid
         /// </summary>
         public void setTouchInSide(bool isEnabled)
         {
-            this.TouchIgnoreRadius = (float)(ArcRadius - ArcWidth / 2);
-            this.TouchIgnoreOuterRadius = (float)(ArcRadius + ArcWidth / 2);
+            this.TouchIgnoreRadius = ArcRadius - ArcWidth / 2;
+            this.TouchIgnoreOuterRadius = ArcRadius + ArcWidth / 2;
 
             if (DrawColorGradient)
             {
@@ -693,7 +690,7 @@ namespace ZenleLin_Controller_Droid
 
         public int getProgressColor()
         {
-            return ((int)ProgressPaint.Color);
+            return ProgressPaint.Color;
         }
 
         public void setProgressColor(int color)
@@ -709,7 +706,7 @@ namespace ZenleLin_Controller_Droid
 
         public int getArcColor()
         {
-            return ((int)ArcPaint.Color);
+            return ArcPaint.Color;
         }
 
         public void setArcColor(int color)

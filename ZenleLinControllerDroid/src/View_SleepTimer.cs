@@ -153,8 +153,6 @@ namespace ZenleLin_Controller_Droid
         // This is what draws requested progress
         public override bool OnTouchEvent(MotionEvent e)
         {
-            MotionEvent.ActionToString(e.Action);
-
             switch (e.Action)
             {
                 case MotionEventActions.Down: return ProgressChanged(e);                    // Move the thumb to here and set the progress
@@ -206,7 +204,7 @@ namespace ZenleLin_Controller_Droid
 
             // Arc degrees 0..270 become a segment index; dividing 270 by about 4.91 yields 55, the
             // maximum.
-            Progress = (int)System.Math.Round((double)(Progress / SegmentAngle));                                       // Calculate nearest segment
+            Progress = (int)System.Math.Round(Progress / SegmentAngle);                                       // Calculate nearest segment
             updateThumbPosition();
 
             return true;
@@ -215,7 +213,7 @@ namespace ZenleLin_Controller_Droid
         // Simple tried and tested angle calc
         private double getTouchDegrees(float xPos, float yPos)
         {
-            double angle = Java.Lang.Math.ToDegrees(Java.Lang.Math.Atan2(yPos, xPos) + (Java.Lang.Math.Pi/2) - Java.Lang.Math.ToRadians(0));
+            double angle = Java.Lang.Math.ToDegrees(Java.Lang.Math.Atan2(yPos, xPos) + (Java.Lang.Math.Pi/2));
 
             if (angle < 0)
             {

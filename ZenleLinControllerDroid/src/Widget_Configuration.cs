@@ -60,7 +60,7 @@ namespace ZenleLin_Controller_Droid
         {
             // Make this bridge the associated id for this widget instance
 
-            Bridge targetBridge = (Bridge)Globals.ListOfBridges.GetBridgeFromMAC(Globals.ListOfBridges[e.Position].MACID);
+            Bridge targetBridge = Globals.ListOfBridges.GetBridgeFromMAC(Globals.ListOfBridges[e.Position].MACID);
 
             // Picking the bridge already linked to this widget falls through and saves it again,
             // which also resends the redraw broadcast.
@@ -77,7 +77,7 @@ namespace ZenleLin_Controller_Droid
 
             // A widget holds only one bridge, so any earlier link for this widget ID is cleared
             // first; an empty string means unlinked.
-            var olderBridge = (Bridge)Globals.ListOfBridges.GetBridgeFromWidgetID(AppWidgetID.ToString());
+            var olderBridge = Globals.ListOfBridges.GetBridgeFromWidgetID(AppWidgetID.ToString());
             if (olderBridge != null)
             {
                 olderBridge.WidgetID = "";
