@@ -160,10 +160,10 @@ public class Zones : System.Collections.Generic.List<Zone>
         // Maps 0–100 percent onto an index into the table below. For 50%, ceil(0.5*19)-1 gives 9,
         // which selects 14. For 0%, max(0,-1) gives 0, which selects 2. For 100%, 18 selects 24.
         // Values above 100 can index past the table.
-        long brightness = (long)Math.Max(0d, Math.Ceiling(PercentagePassed / 100d * 19d) - 1d);
+        long brightnessIndex = (long)Math.Max(0d, Math.Ceiling(PercentagePassed / 100d * 19d) - 1d);
         long[] brightnessValues = new long[] { 2, 3, 4, 5, 8, 9, 10, 11, 13, 14, 15, 16, 17, 18, 19, 20, 21, 23, 24, 25 };
         // The table holds the device levels sent as the parameter byte, in rising order.
-        byte brightnessValue = Convert.ToByte(brightnessValues[(int)brightness]);
+        byte brightnessValue = Convert.ToByte(brightnessValues[(int)brightnessIndex]);
         this.Bridge.Send(new byte[]{ 0x4E, brightnessValue, 0x55 });
     }
 

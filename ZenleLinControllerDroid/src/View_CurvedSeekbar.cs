@@ -186,9 +186,9 @@ namespace ZenleLin_Controller_Droid
             ArcPaint = new Paint();
             // FromArgb splits the packed ARGB integer into components so it can be rebuilt as an
             // Android colour.
-            Color Arc = Color.FromArgb(ArcColor); //Converts colours to android colours, puts them in seperate array
+            Color ArcArgb = Color.FromArgb(ArcColor); //Converts colours to android colours, puts them in seperate array
 
-            ArcPaint.Color = AndroidColor.Argb(Arc.A, Arc.R, Arc.G, Arc.B);
+            ArcPaint.Color = AndroidColor.Argb(ArcArgb.A, ArcArgb.R, ArcArgb.G, ArcArgb.B);
             ArcPaint.AntiAlias = true; //Smoothness and fun stuff
             ArcPaint.SetStyle(Paint.Style.Stroke); //Stroke of arc is brush style
             // Set after the colour, so it replaces the colour's own alpha: fully opaque for the
@@ -200,9 +200,9 @@ namespace ZenleLin_Controller_Droid
             if (DrawProgress) //If progress stroke is on
             {
                 ProgressPaint = new Paint(); //Do the same conversion as Thumb and Arc but for Progress
-                Color Progress = Color.FromArgb(ProgressColor);
+                Color ProgressArgb = Color.FromArgb(ProgressColor);
 
-                ProgressPaint.Color = AndroidColor.Argb(Progress.A, Progress.R, Progress.G, Progress.B);
+                ProgressPaint.Color = AndroidColor.Argb(ProgressArgb.A, ProgressArgb.R, ProgressArgb.G, ProgressArgb.B);
                 ProgressPaint.AntiAlias = true;
                 ProgressPaint.SetStyle(Paint.Style.Stroke);
             }
@@ -695,11 +695,11 @@ namespace ZenleLin_Controller_Droid
 
         public void setProgressColor(int color)
         {
-            Color Progress = Color.FromArgb(color);
+            Color ProgressArgb = Color.FromArgb(color);
 
             if (DrawProgress)
             {
-                ProgressPaint.Color = AndroidColor.Argb(Progress.A, Progress.R, Progress.G, Progress.B);
+                ProgressPaint.Color = AndroidColor.Argb(ProgressArgb.A, ProgressArgb.R, ProgressArgb.G, ProgressArgb.B);
             }
             Invalidate();
         }
@@ -711,9 +711,9 @@ namespace ZenleLin_Controller_Droid
 
         public void setArcColor(int color)
         {
-            Color Arc = Color.FromArgb(color);
+            Color ArcArgb = Color.FromArgb(color);
 
-            ArcPaint.Color = AndroidColor.Argb(Arc.A, Arc.R, Arc.G, Arc.B);
+            ArcPaint.Color = AndroidColor.Argb(ArcArgb.A, ArcArgb.R, ArcArgb.G, ArcArgb.B);
             Invalidate();
         }
 

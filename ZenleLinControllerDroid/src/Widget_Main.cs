@@ -47,7 +47,7 @@ namespace ZenleLin_Controller_Droid
             // Every intent this class builds for itself carries the widget ID under "appWidgetId";
             // system broadcasts such as APPWIDGET_UPDATE may not, so WidgetID falls back to
             // InvalidAppwidgetId and must not be trusted for those actions.
-            int WidgetID = intent.GetIntExtra("appWidgetId", global::Android.Appwidget.AppWidgetManager.InvalidAppwidgetId);
+            int WidgetID = intent.GetIntExtra("appWidgetId", AppWidgetManager.InvalidAppwidgetId);
             switch (intent.Action)
             {
                 case "WidgetConfigurationRequest":
